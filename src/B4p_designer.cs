@@ -1,5 +1,4 @@
 using System;
-using BasicTypes;
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -6,36 +6,12 @@ using Dbasic.EnhancedControls;
 namespace Dbasic
 {
     using System.Globalization;
-    using Dbasic.HardwareDevices;
     
     public partial class b4p
     {
         // Region: Auto-generated code, do not modify
         #region _Declarations
 
-        private CEnhancedPanel __main_pantest;
-        private string var__main_raz;
-        private string var__main_geo_l;
-        private string var__main_l_p;
-        private string var__main_x0;
-        private string var__main_jd;
-        private string var__main_cometorbit;
-        private string var__main_b_p;
-        private string var__main_rad;
-        private string var__main_r_sun;
-        private string var__main_pi2;
-        private string var__main_re;
-        private string var__main_sd0;
-        private string var__main_mv;
-        private string var__main_dez;
-        private string var__main_l_sun;
-        private string var__main_sma;
-        private string var__main_el;
-        private string var__main_y0;
-        private string var__main_geo_b;
-        private string var__main_r_p;
-
-        public static CultureInfo cul;
         #endregion
 
         #region _Event Sinks

@@ -3,8 +3,6 @@ using System.Xml.XPath;
 using System.Windows.Forms;
 using System.Drawing;
 using dzHW;
-using GPS;
-using ControlsEx;
 using System.CodeDom.Compiler;
 
 namespace Dbasic {

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DzHW;
-using Dbasic.FileSystem;
-using Dbasic.Collections;
 using Dbasic.EnhancedControls;
 
 

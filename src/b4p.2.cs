@@ -9,40 +9,8 @@ namespace Dbasic
     using System.Globalization;
     using Dbasic.EnhancedControls;
 
-    public class b4p
+    public partial class b4p
     {
-        private Other Other;
-
-        private string cPPC;
-
-
-        private CEnhancedForm __main_frmpolar;
-        private CEnhancedImage __main_imgpolchart;
-        private CEnhancedTable __main_tblpol;
-        private CEnhancedTable __main_tblloc;
-        private CEnhancedTimer __main_timerreg;
-        private CEnhancedCombo __main_cmbtestbox;
-        private CEnhancedMenu __main_mnuregister;
-        private CEnhancedTable __main_tblobj;
-        private Serial __main_serial2;
-        private Hardware __main_hard;
-        private Registry __main_reg;
-        private Object var__main_send;
-        private Object var__main_flipstext;
-        
-        public Color transColor;
-        public SolidBrush foreBrush;
-        private string var__main_flips;
-        private string var__main_rad;
-        private string var__main_dum;
-        private string var__main_honyaku;
-        private string var__main_lastcmd;
-        private string var__main_pollabel;
-        private string var__main_busy;
-        private string var__main_regkey;
-
-        public static CultureInfo cul;
-
         private string __main_mnupolar_click()
         {
             Color var_dummy;

@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using Dbasic.EnhancedControls;
 namespace Dbasic {
     public partial class b4p {
-        private static double ParseNumber(string value) {
-            return value == "" ? 0d : double.Parse(value, cul);
-        }
         private static string FormatNumber(double value, string format) {
             return format[0] != 'd' ? value.ToString(format, cul) : ((int)value).ToString(format, cul);
         }

@@ -61,9 +61,9 @@ namespace Dbasic {
 		public Hashtable htControls = new Hashtable();
 		public System.Text.ASCIIEncoding ae = new System.Text.ASCIIEncoding();
 
-		public System.Collections.CaseInsensitiveComparer caseNotCompare;
-		public System.Collections.Comparer caseCompare;
-		public CCompareNumbers numbersCompare;
+		public System.Collections.CaseInsensitiveComparer caseNotCompare = new System.Collections.CaseInsensitiveComparer(cul);
+		public System.Collections.Comparer caseCompare = new System.Collections.Comparer(cul);
+		public CCompareNumbers numbersCompare = new CCompareNumbers();
 		private Random rnd = new Random();
 		/// <summary>
 		/// Once set, ShowError returns true at once without showing a dialog, so errors raised
@@ -566,6 +566,7 @@ namespace Dbasic {
 				// GetDirectoryName on the assembly CodeBase can yield a "file:\"-prefixed path.
 				// The six-character removal turns "file:\C:\App" into "C:\App".
 				b4pdir = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+				if(b4pdir.StartsWith("file:/")) b4pdir = b4pdir.Remove(0, 5);
 				// cPPC starts as "true" and becomes "false" only when the prefixed path is seen on
 				// a platform other than Windows CE.
 				cPPC = "true";
@@ -598,7 +599,7 @@ namespace Dbasic {
 		/// Culture passed to every Parse and ToString call, so numeric and boolean text is read and
 		/// written the same way throughout.
 		/// </summary>
-		static public System.Globalization.CultureInfo cul;
+		static public System.Globalization.CultureInfo cul = System.Globalization.CultureInfo.InvariantCulture;
 		/// <summary>
 		/// Sets the shared constants and allocates the working arrays, and returns "" like the
 		/// other routines. The arrays go into object-typed fields, and callers cast them back, for

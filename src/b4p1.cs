@@ -5,13 +5,8 @@ namespace Dbasic {
     using System.Windows.Forms;
 
     using BinaryFile;
-    using ControlsEx;
-    using GPSDevice;
-    using GPSIDLib;
 
     using Dbasic.EnhancedControls;
-    using Dbasic.EnhancedControls.GPSHelpers;
-    using Dbasic.Routines;
 
     public partial class b4p {
 

@@ -1,20 +1,5 @@
 using Dbasic;
-using Dbasic.DataGrid;
-using Dbasic.DbFunctions;
 using Dbasic.EnhancedControls;
-using Dbasic.FileTransfer;
-using Dbasic.Graphics;
-using Dbasic.IpServices;
-using Dbasic.Html;
-using Dbasic.Internet;
-using Dbasic.Log;
-using Dbasic.PropertyBag;
-using Dbasic.RndFunctions;
-using Dbasic.Sensors;
-using Dbasic.Socket;
-using Dbasic.Xml;
-using Dbasic.Internet.Mail;
-using Dbasic.Encrypt;
 using System;
 
 namespace Dbasic
