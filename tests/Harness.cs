@@ -150,6 +150,19 @@ public class Pnsc : IDisposable {
 	}
 
 	/// <summary>
+	/// Runs a stand-in of stubs/ behind a pseudo-terminal (socat) and points the setting COMn at it.
+	/// </summary>
+	public static System.Diagnostics.Process Device(int n, string script, string args) {
+		string link = Path.Combine(Path.GetTempPath(), "pnsc-com" + n + "-" + Guid.NewGuid().ToString("N"));
+		string stubs = Path.GetFullPath(Path.Combine(Dir, "..", "..", "..", "..", "stubs"));
+		System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat",
+			"pty,raw,echo=0,link=" + link + " \"EXEC:python3 " + Path.Combine(stubs, script) + " " + args + ",pty,raw,echo=0\"") { UseShellExecute = false });
+		Until(() => File.Exists(link));
+		Environment.SetEnvironmentVariable("COM" + n, link);
+		return p;
+	}
+
+	/// <summary>
 	/// Whether the hand-controller display at the top of the main window shows text.
 	/// </summary>
 	public bool Shows(string text) {
