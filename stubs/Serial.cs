@@ -11,6 +11,7 @@ namespace Serial
     public class Serial
     {
         private FileStream stream;
+        private FileStream output;
         private Thread reader;
         private volatile bool running;
         private readonly List<byte> received = new List<byte>();
@@ -68,8 +69,8 @@ namespace Serial
         {
             if (stream == null)
                 throw new InvalidOperationException("The port is not open.");
-            stream.Write(data, 0, data.Length);
-            stream.Flush();
+            output.Write(data, 0, data.Length);
+            output.Flush();
         }
 
         private void Open()
@@ -78,7 +79,8 @@ namespace Serial
             string path = Environment.GetEnvironmentVariable(name);
             if (string.IsNullOrEmpty(path))
                 throw new IOException("The port " + name + " does not exist.");
-            stream = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+            output = new FileStream(path, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
             lock (received)
                 received.Clear();
             running = true;
@@ -94,6 +96,7 @@ namespace Serial
                 reader.Join(1000);
             reader = null;
             stream.Close();
+            output.Close();
             stream = null;
         }
 

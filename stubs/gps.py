@@ -38,12 +38,12 @@ def main():
     p.add_argument('--invalid', action='store_true', help="report no fix (status 'V')")
     p.add_argument('--interval', type=float, default=1.0, help='seconds between sentences (default 1)')
     p.add_argument('--count', type=int, default=0, help='stop after this many sentences (0: never)')
-    opts = p.parse_args()
+    opts = p.parse_args([a for a in sys.argv[1:] if a])  # socat passes "" for a trailing space
 
     out = sys.stdout.fileno()
     if os.isatty(out):
-        import tty
-        tty.setraw(out)
+        import termios, tty
+        tty.setraw(out, termios.TCSANOW)
     sent = 0
     while opts.count <= 0 or sent < opts.count:
         try:

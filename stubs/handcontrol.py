@@ -19,7 +19,7 @@ Commands (bytes in, bytes out; every reply ends with '#'):
   L            -> '0'|'1' #                goto in progress
   M            -> #                        cancel goto
   w            -> 8 bytes #                lat d m s N/S(0/1), lon d m s E/W(0/1)
-  W + 8 bytes  -> #                        set location
+  W + 8 bytes  -> #                        set location (hemisphere bytes kept as 0/1)
   h            -> 8 bytes #                hour min sec month day year-2000 zone(byte) dst
   H + 8 bytes  -> #                        set time
   P + 7 bytes  -> reply-length bytes #     P n dest id a1 a2 a3 rlen: id 254 motor version,
@@ -180,12 +180,17 @@ class HandControl:
         if c == 'w':
             return self.location + b'#'
         if c == 'W':
-            self.location = bytes(cmd[1:9])
+            b = cmd[1:9]
+            az, alt = self.azalt()  # a new site or time does not move the mount
+            self.location = bytes([b[0], b[1], b[2], 1 if b[3] else 0, b[4], b[5], b[6], 1 if b[7] else 0])
+            self.set_azalt(az, alt)
             return b'#'
         if c == 'h':
             return self.time_bytes() + b'#'
         if c == 'H':
+            az, alt = self.azalt()
             self.set_time(cmd[1:9])
+            self.set_azalt(az, alt)
             return b'#'
         if c == 'P':
             dest, ident, arg, rlen = cmd[2], cmd[3], cmd[4], cmd[7]
@@ -223,13 +228,13 @@ def main():
     p.add_argument('--lon', type=float, default=2.3522, help='initial longitude, east positive')
     p.add_argument('--slew-time', type=float, default=2.0, help='seconds a goto reports slewing (default 2)')
     p.add_argument('--log', help='append each command and reply (hex) to this file')
-    opts = p.parse_args()
+    opts = p.parse_args([a for a in sys.argv[1:] if a])  # socat passes "" for a trailing space
 
     hc = HandControl(opts)
     fin, fout = sys.stdin.fileno(), sys.stdout.fileno()
     if os.isatty(fin):
-        import tty
-        tty.setraw(fin)
+        import termios, tty
+        tty.setraw(fin, termios.TCSANOW)
     log = open(opts.log, 'a', buffering=1) if opts.log else None
     buf, since = b'', 0.0
     while True:
