@@ -158,6 +158,7 @@ public class Pnsc : IDisposable {
 		System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat",
 			"pty,raw,echo=0,link=" + link + " \"EXEC:python3 " + Path.Combine(stubs, script) + " " + args + ",pty,raw,echo=0\"") { UseShellExecute = false });
 		Until(() => File.Exists(link));
+		Thread.Sleep(500);
 		Environment.SetEnvironmentVariable("COM" + n, link);
 		return p;
 	}
