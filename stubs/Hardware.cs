@@ -38,14 +38,19 @@ namespace System
             BackLight = false;
         }
 
-        // Minimises every open form.
+        // Minimises the program's windows (those in the taskbar) and hides them, as an X server without a window manager ignores minimising.
         public void ShowTodayScreen()
         {
             List<Form> forms = new List<Form>();
             foreach (Form form in Application.OpenForms)
                 forms.Add(form);
             foreach (Form form in forms)
+            {
+                if (!form.ShowInTaskbar)
+                    continue;
                 form.WindowState = FormWindowState.Minimized;
+                form.Hide();
+            }
         }
     }
 }
