@@ -98,7 +98,6 @@ public class MenusTests {
 	public void SystemTestShowsScopeSiteTimeAndPower() {
 		string zone = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).TotalHours.ToString(Dbasic.b4p.cul);
 		System.Diagnostics.Process hc = Pnsc.Device(9, "handcontrol.py", "--model 12 --version 4.21");
-		System.Threading.Thread.Sleep(500); // socat makes the link before its pseudo-terminal is ready
 		try {
 			using(Pnsc p = new Pnsc(Ini(zone, "0", 51.5, -74.5))) {
 				p.Click("__main_imgbuttsetup");
