@@ -176,12 +176,18 @@ namespace Dbasic {
                         if ((string)__main_gps.LatitudeHemisphere == "S") {
                             __main_loccmbhemlat.SelectedIndex = 1;
                         }
+                        else {
+                            __main_loccmbhemlat.SelectedIndex = 0;
+                        }
                         
                         __main_locnumlondeg.Value = (int)(double.Parse(Other.SubString((string)__main_gps.Longitude, 0, 3), cul));
                         __main_locnumlonmin.Value = (int)(double.Parse(Other.SubString((string)__main_gps.Longitude, 3, 2), cul));
                         __main_locnumlonsec.Value = (int)(System.Math.Floor(double.Parse(Other.SubString((string)__main_gps.Longitude, 6, 4), cul) * 0.006));
                         if ((string)__main_gps.LongitudeHemisphere == "W") {
                             __main_loccmbhemlon.SelectedIndex = 1;
+                        }
+                        else {
+                            __main_loccmbhemlon.SelectedIndex = 0;
                         }
                         
                         __main_locbuttsat.MyBitmap = (Bitmap) Other.GetBitmapFromString("ant-on.gif");

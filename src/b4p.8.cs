@@ -176,11 +176,10 @@ namespace Dbasic {
                              this.__main_locnumlondeg.Value.ToString(cul), this.__main_locnumlonmin.Value.ToString(cul), this.__main_locnumlonsec.Value.ToString(cul), this.__main_loccmbhemlon.SelectedIndex.ToString(cul), this.__main_locnumzt.Value.ToString(cul), this.__main_locnumztdec.Value.ToString(cul), this.__main_locnumsv.Value.ToString(cul));
 
 
-                    this.var__main_currow = Convert.ToString(Convert.ToDouble(__main_tblloc.dataTable.DefaultView.Count - 1d), cul);
+                    this.var__main_currow = Convert.ToString(__main_tblloc.dataTable.DefaultView.Find(this.__main_loctxtname.Text), cul);
                     __main_showlocation();
                 }
                 else {
-                    __main_tblloc.SetCell("Column1", (int)(this.var__main_currow == "" ? 0 : Double.Parse(this.var__main_currow, cul)), this.__main_loctxtname.Text);
                     __main_tblloc.SetCell("Column2", (int)(this.var__main_currow == "" ? 0 : Double.Parse(this.var__main_currow, cul)), this.__main_locnumlatdeg.Value.ToString(cul));
                     __main_tblloc.SetCell("Column3", (int)(this.var__main_currow == "" ? 0 : Double.Parse(this.var__main_currow, cul)), this.__main_locnumlatmin.Value.ToString(cul));
                     __main_tblloc.SetCell("Column4", (int)(this.var__main_currow == "" ? 0 : Double.Parse(this.var__main_currow, cul)), this.__main_locnumlatsec.Value.ToString(cul));
@@ -192,6 +191,8 @@ namespace Dbasic {
                     __main_tblloc.SetCell("Column10", (int)(this.var__main_currow == "" ? 0 : Double.Parse(this.var__main_currow, cul)), this.__main_locnumzt.Value.ToString(cul));
                     __main_tblloc.SetCell("Column11", (int)(this.var__main_currow == "" ? 0 : Double.Parse(this.var__main_currow, cul)), this.__main_locnumztdec.Value.ToString(cul));
                     __main_tblloc.SetCell("Column12", (int)(this.var__main_currow == "" ? 0 : Double.Parse(this.var__main_currow, cul)), this.__main_locnumsv.Value.ToString(cul));
+                    __main_tblloc.SetCell("Column1", (int)(this.var__main_currow == "" ? 0 : Double.Parse(this.var__main_currow, cul)), this.__main_loctxtname.Text);
+                    this.var__main_currow = Convert.ToString(__main_tblloc.dataTable.DefaultView.Find(this.__main_loctxtname.Text), cul);
                 }
                 __main_tblloc.SaveCSV("sites.csv", ","[0], System.Boolean.Parse("false".ToLower(cul)));
                 Convert.ToString((int)MessageBox.Show("All observation sites saved.", " Observation Sites", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1), cul);
