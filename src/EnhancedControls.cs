@@ -314,6 +314,25 @@ namespace Dbasic.EnhancedControls {
 	}
 
 	/// <summary>
+	/// A column of CEnhancedTable: a negative width sizes it to fit its header and cells.
+	/// </summary>
+	public class CEnhancedColumn : DataGridTextBoxColumn {
+		public override int Width {
+			get { return base.Width; }
+			set {
+				if(value < 0) {
+					CEnhancedTable t = (CEnhancedTable)DataGridTableStyle.DataGrid;
+					value = TextRenderer.MeasureText(HeaderText, t.Font).Width;
+					foreach(DataRow r in t.dataTable.Rows) {
+						value = Math.Max(value, TextRenderer.MeasureText(r[MappingName].ToString(), t.Font).Width);
+					}
+				}
+				base.Width = value;
+			}
+		}
+	}
+
+	/// <summary>
 	/// A grid over dataTable, loaded from and saved to CSV files of the program folder.
 	/// </summary>
 	public class CEnhancedTable : DataGrid, IEnhancedControl {
@@ -351,7 +370,7 @@ namespace Dbasic.EnhancedControls {
 				ts.MappingName = dataTable.TableName;
 				for(int i = 0; i < names.Length; i++) {
 					DataColumn c = dataTable.Columns.Add(headers ? names[i] : "Column" + (i + 1).ToString(b4p.cul));
-					DataGridTextBoxColumn cs = new DataGridTextBoxColumn();
+					DataGridTextBoxColumn cs = new CEnhancedColumn();
 					cs.MappingName = c.ColumnName;
 					cs.HeaderText = c.ColumnName;
 					ts.GridColumnStyles.Add(cs);
