@@ -363,6 +363,7 @@ namespace Dbasic.EnhancedControls {
 			if(create) {
 				DataSource = null;
 				TableStyles.Clear();
+				dataTable.DefaultView.Sort = "";
 				dataTable.Rows.Clear();
 				dataTable.Columns.Clear();
 				string[] names = lines[0].Split(sep);
