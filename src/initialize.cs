@@ -230,6 +230,7 @@ namespace Dbasic {
 			__main_txtobjinfo.ReadOnly = true;
 			__main_txtobjinfo.ScrollBars = ScrollBars.Vertical;
 			__main_txtobjinfo.Visible = false;
+			__main_txtobjinfo.BringToFront();
 			__main_buttslew = ctl(new CEnhancedImageButton(), "__main_buttslew", __main_frmobjects, 2, 220, 57, 24, "GoTo");
 			__main_buttsync = ctl(new CEnhancedImageButton(), "__main_buttsync", __main_frmobjects, 61, 220, 57, 24, "Sync");
 			__main_buttabort = ctl(new CEnhancedImageButton(), "__main_buttabort", __main_frmobjects, 120, 220, 57, 24, "Abort");
