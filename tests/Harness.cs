@@ -83,14 +83,18 @@ public class Pnsc : IDisposable {
 		DateTime end = DateTime.Now.AddSeconds(60);
 		while(!r.IsCompleted) {
 			Form box = null;
-			IAsyncResult look = ui.BeginInvoke((Action)(() => {
-				foreach(Form f in Application.OpenForms) {
-					if(!(f is CEnhancedForm) && f.Visible && f.Modal) {
-						box = f;
+			try {
+				ui.BeginInvoke((Action)(() => {
+					foreach(Form f in Application.OpenForms) {
+						if(!(f is CEnhancedForm) && f.Visible && f.Modal) {
+							box = f;
+						}
 					}
-				}
-			}));
-			look.AsyncWaitHandle.WaitOne(2000);
+				})).AsyncWaitHandle.WaitOne(2000);
+			}
+			catch(InvalidOperationException) {
+				break; // the program has ended
+			}
 			if(box != null) {
 				FieldInfo text = box.GetType().GetField("msgbox_text", All);
 				string line = text != null ? (string)text.GetValue(box) : box.Text;
@@ -103,6 +107,7 @@ public class Pnsc : IDisposable {
 			Assert.True(DateTime.Now < end, "timed out");
 			Thread.Sleep(50);
 		}
+		r.AsyncWaitHandle.WaitOne(10000);
 		ui.EndInvoke(r);
 		Assert.True(n == answers.Length, "boxes shown: " + said);
 		return said;
