@@ -38,7 +38,15 @@ public class Pnsc : IDisposable {
 
 	public void Dispose() {
 		try {
-			Ui(() => { b.quitFlag = true; b.mainForm.Close(); });
+			b.mainForm.BeginInvoke((Action)(() => {
+				b.quitFlag = true;
+				foreach(Form f in new ArrayList(Application.OpenForms)) {
+					if(f.Modal) {
+						f.Close();
+					}
+				}
+				b.mainForm.Close();
+			}));
 		}
 		catch(Exception) {
 		}
