@@ -83,6 +83,10 @@ namespace Dbasic.EnhancedControls {
 		public string Fire(string eventName, params string[] args) {
 			return CEnhancedObject.Current.Run((string)subs[eventName], args);
 		}
+
+		public bool Joined(string eventName) {
+			return subs[eventName] != null;
+		}
 	}
 
 	public class CEnhancedForm : Form, IEnhancedControl {
@@ -108,6 +112,18 @@ namespace Dbasic.EnhancedControls {
 
 		public void AddRunTimeEvent(string eventName, string subName) {
 			events.AddRunTimeEvent(eventName, subName);
+		}
+
+		/// <summary>
+		/// On a form with a keypress sub the arrow and Enter keys are the device's direction keys:
+		/// they reach the sub instead of moving the focus or pressing the focused button.
+		/// </summary>
+		protected override bool ProcessDialogKey(Keys keyData) {
+			if(events.Joined("keypress") && (keyData == Keys.Enter || (keyData >= Keys.Left && keyData <= Keys.Down))) {
+				events.Fire("keypress", ((int)keyData).ToString(b4p.cul));
+				return true;
+			}
+			return base.ProcessDialogKey(keyData);
 		}
 
 		/// <summary>
