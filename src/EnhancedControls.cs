@@ -314,6 +314,16 @@ namespace Dbasic.EnhancedControls {
 	}
 
 	/// <summary>
+	/// A column whose negative width counts as 0 (hidden), as the grid cannot scroll to a negative one.
+	/// </summary>
+	public class CColumn : DataGridTextBoxColumn {
+		public override int Width {
+			get { return base.Width; }
+			set { base.Width = Math.Max(0, value); }
+		}
+	}
+
+	/// <summary>
 	/// A grid over dataTable, loaded from and saved to CSV files of the program folder.
 	/// </summary>
 	public class CEnhancedTable : DataGrid, IEnhancedControl {
@@ -351,7 +361,7 @@ namespace Dbasic.EnhancedControls {
 				ts.MappingName = dataTable.TableName;
 				for(int i = 0; i < names.Length; i++) {
 					DataColumn c = dataTable.Columns.Add(headers ? names[i] : "Column" + (i + 1).ToString(b4p.cul));
-					DataGridTextBoxColumn cs = new DataGridTextBoxColumn();
+					DataGridTextBoxColumn cs = new CColumn();
 					cs.MappingName = c.ColumnName;
 					cs.HeaderText = c.ColumnName;
 					ts.GridColumnStyles.Add(cs);

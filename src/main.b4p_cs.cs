@@ -174,7 +174,7 @@ namespace Dbasic
 				}
 				__main_sendcommand("L", "2");
 				if (LCompareEqual(var__main_isslewing, "1")) {
-					System.Windows.Forms.MessageBox.Show("Scope is slewing.", " NexStar", (MessageBoxButtons)16, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+					System.Windows.Forms.MessageBox.Show("Scope is slewing.", " NexStar", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 					return return__main_buttslew_click;
 				}
 				ldez = (string) __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[0].MappingName, (int)__main_tblobj.CurrentCell.RowNumber, true) ;
@@ -185,7 +185,7 @@ namespace Dbasic
 					__main_slewtotarget(((ldez == "" ? 0 : double.Parse(ldez, cul)) * (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul), ((lazz == "" ? 0 : double.Parse(lazz, cul)) * (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul), "1") ;
 				} else {
 					tmp__main_buttslew_click = "N2".ToLower(cul);
-					System.Windows.Forms.MessageBox.Show("Object is too near or below the horizon (" + (tmp__main_buttslew_click[0]=='d'?((int)((z == "" ? 0 : double.Parse(z, cul)))).ToString(tmp__main_buttslew_click,cul) : (z == "" ? 0 : double.Parse(z, cul)).ToString(tmp__main_buttslew_click,cul)) + "°".ToString(cul) + ").", " Slew Command", (MessageBoxButtons)16, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) ;
+					System.Windows.Forms.MessageBox.Show("Object is too near or below the horizon (" + (tmp__main_buttslew_click[0]=='d'?((int)((z == "" ? 0 : double.Parse(z, cul)))).ToString(tmp__main_buttslew_click,cul) : (z == "" ? 0 : double.Parse(z, cul)).ToString(tmp__main_buttslew_click,cul)) + "°".ToString(cul) + ").", " Slew Command", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) ;
 				}
 				return__main_buttslew_click = "";
 			} catch (System.Exception ex) {
