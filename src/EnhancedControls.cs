@@ -153,6 +153,11 @@ namespace Dbasic.EnhancedControls {
 			}
 		}
 
+		protected override void OnLoad(EventArgs e) {
+			ClientSize = new Size(240, 300);
+			base.OnLoad(e);
+		}
+
 		protected override void OnPaint(PaintEventArgs e) {
 			e.Graphics.DrawImage(bitmap, 0, 0);
 			if(foreBitmap != null) {
