@@ -363,6 +363,7 @@ namespace Dbasic.EnhancedControls {
 
 		public CEnhancedTable(b4p b) {
 			this.b = b;
+			CaptionVisible = false;
 			DataSource = dataTable;
 			CurrentCellChanged += delegate {
 				if(TableStyles.Count > 0 && CurrentCell.ColumnNumber < TableStyles[0].GridColumnStyles.Count) {
