@@ -102,7 +102,6 @@ namespace Dbasic.EnhancedControls {
 			this.b = b;
 			Text = text;
 			Menu = new MainMenu();
-			ClientSize = new Size(240, 300);
 			KeyPreview = true;
 			graphics = Graphics.FromImage(bitmap);
 			graphics.Clear(Color.White);
@@ -153,6 +152,9 @@ namespace Dbasic.EnhancedControls {
 			}
 		}
 
+		/// <summary>
+		/// Set once the menu bar is in place, so Mono keeps the whole drawing area below it.
+		/// </summary>
 		protected override void OnLoad(EventArgs e) {
 			ClientSize = new Size(240, 300);
 			base.OnLoad(e);
