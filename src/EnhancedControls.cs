@@ -337,21 +337,12 @@ namespace Dbasic.EnhancedControls {
 	}
 
 	/// <summary>
-	/// A column of CEnhancedTable: a negative width sizes it to fit its header and cells.
+	/// A column of CEnhancedTable: a negative width hides it.
 	/// </summary>
 	public class CEnhancedColumn : DataGridTextBoxColumn {
 		public override int Width {
 			get { return base.Width; }
-			set {
-				if(value < 0) {
-					CEnhancedTable t = (CEnhancedTable)DataGridTableStyle.DataGrid;
-					value = TextRenderer.MeasureText(HeaderText, t.Font).Width;
-					foreach(DataRow r in t.dataTable.Rows) {
-						value = Math.Max(value, TextRenderer.MeasureText(r[MappingName].ToString(), t.Font).Width);
-					}
-				}
-				base.Width = value;
-			}
+			set { base.Width = Math.Max(value, 0); }
 		}
 	}
 
@@ -367,6 +358,19 @@ namespace Dbasic.EnhancedControls {
 			this.b = b;
 			CaptionVisible = false;
 			DataSource = dataTable;
+			// Mono's grid follows neither a changed cell nor a sorted or filtered view by itself: it
+			// redraws, and shows the view's rows anew from a fresh binding, on the same cell.
+			dataTable.DefaultView.ListChanged += delegate(object s, System.ComponentModel.ListChangedEventArgs e) {
+				if(e.ListChangedType == System.ComponentModel.ListChangedType.Reset && DataSource != null) {
+					DataGridCell c = CurrentCell;
+					DataSource = null;
+					DataSource = dataTable;
+					if(IsHandleCreated && dataTable.DefaultView.Count > 0) {
+						CurrentCell = new DataGridCell(Math.Min(c.RowNumber, dataTable.DefaultView.Count - 1), c.ColumnNumber);
+					}
+				}
+				Invalidate();
+			};
 			CurrentCellChanged += delegate {
 				if(TableStyles.Count > 0 && CurrentCell.ColumnNumber < TableStyles[0].GridColumnStyles.Count) {
 					events.Fire("selectionchanged", TableStyles[0].GridColumnStyles[CurrentCell.ColumnNumber].MappingName, CurrentCell.RowNumber.ToString(b4p.cul));
@@ -377,6 +381,12 @@ namespace Dbasic.EnhancedControls {
 		public void AddRunTimeEvent(string eventName, string subName) {
 			events.AddRunTimeEvent(eventName, subName);
 		}
+
+		/// <summary>
+		/// The grid's own setting, which only a grid without a table style follows: the one that
+		/// LoadCSV makes shows its column headers.
+		/// </summary>
+		public new bool ColumnHeadersVisible { get; set; }
 
 		/// <summary>
 		/// Without a header row the columns are Column1 to ColumnN. create makes the columns anew.

@@ -44,6 +44,41 @@ public class ObjectsTests {
 		return Enumerable.Range(0, Table(p).dataTable.DefaultView.Count).Select(i => Cell(p, 2, i)).ToArray();
 	}
 
+	/// <summary>
+	/// The objects table's rows below the first (the current one) as they stand on the screen.
+	/// </summary>
+	private static Bitmap OnScreen(Pnsc p) {
+		Rectangle r = Rectangle.Empty;
+		p.Ui(() => {
+			Table(p).Update();
+			int top = Table(p).GetCellBounds(1, 2).Y;
+			r = Table(p).RectangleToScreen(new Rectangle(0, top, Table(p).ClientSize.Width, Table(p).ClientSize.Height - top));
+		});
+		System.Threading.Thread.Sleep(200);
+		Bitmap b = new Bitmap(r.Width, r.Height);
+		using(Graphics g = Graphics.FromImage(b)) {
+			g.CopyFromScreen(r.Location, Point.Empty, r.Size);
+		}
+		return b;
+	}
+
+	/// <summary>
+	/// Whether the objects table on the screen shows what it draws from its view when drawn anew.
+	/// </summary>
+	private static bool ShowsItsView(Pnsc p) {
+		Bitmap shown = OnScreen(p);
+		p.Ui(() => Table(p).Invalidate());
+		Bitmap drawn = OnScreen(p);
+		for(int y = 0; y < shown.Height; y++) {
+			for(int x = 0; x < shown.Width; x++) {
+				if(shown.GetPixel(x, y) != drawn.GetPixel(x, y)) {
+					return false;
+				}
+			}
+		}
+		return true;
+	}
+
 	private static string Info(Pnsc p) {
 		p.Click("__main_buttobjinfo");
 		return p.C<TextBox>("__main_txtobjinfo").Text;
@@ -81,8 +116,9 @@ public class ObjectsTests {
 			Assert.Equal(new[] { "Albireo", "Almach", "Mizar", "Polaris", "Algieba", "Alpha Centauri" }, Names(p));
 			GridColumnStylesCollection columns = Table(p).TableStyles[0].GridColumnStyles;
 			Assert.Equal(21, columns.Count);
-			Assert.True(columns[0].Width > 0 && columns[1].Width > 0 && columns[2].Width > 0);
-			Assert.All(columns.Cast<DataGridColumnStyle>().Skip(3), c => Assert.Equal(0, c.Width));
+			Assert.Equal(Table(p).Width - 25, columns[2].Width);
+			Assert.All(columns.Cast<DataGridColumnStyle>().Where(c => c != columns[2]), c => Assert.Equal(0, c.Width));
+			Assert.Equal(DataGrid.HitTestType.ColumnHeader, Table(p).HitTest(50, 5).Type);
 			Assert.Equal("> Albireo", p.C<Label>("__main_labobj").Text);
 			Assert.True(p.C<MenuItem>("__main_mnubingrid").Enabled);
 			Group(p, 12);
@@ -155,6 +191,7 @@ public class ObjectsTests {
 			string[] names = Names(p);
 			p.Click("__main_buttobjsort");
 			Assert.Equal(names.OrderByDescending(n => n, StringComparer.Ordinal), Names(p));
+			Assert.True(ShowsItsView(p));
 			p.Click("__main_buttobjsort");
 			Assert.Equal(names.OrderBy(n => n, StringComparer.Ordinal), Names(p));
 			Group(p, 7);
