@@ -39,7 +39,7 @@ namespace Dbasic {
 		}
 
 		private CEnhancedNumUpDown num(string name, Control parent, int x, int y, int w, int min, int max) {
-			CEnhancedNumUpDown n = ctl(new CEnhancedNumUpDown(), name, parent, x, y, w, 20, "");
+			CEnhancedNumUpDown n = ctl(new CEnhancedNumUpDown(), name, parent, x, y, w, 20, "0");
 			n.Minimum = min;
 			n.Maximum = max;
 			return n;
@@ -76,7 +76,7 @@ namespace Dbasic {
 			__main_labmoon = ctl(new CEnhancedLabel(), "__main_labmoon", __main_frmmoon, 5, 30, 122, 200, "");
 			__main_labfullmoon = ctl(new CEnhancedLabel(), "__main_labfullmoon", __main_frmmoon, 5, 235, 230, 18, "");
 			__main_labnewmoon = ctl(new CEnhancedLabel(), "__main_labnewmoon", __main_frmmoon, 5, 255, 230, 18, "");
-			__main_imagebutton128 = ctl(new CEnhancedImageButton(), "__main_imagebutton128", __main_frmmoon, 5, 5, 120, 20, "Moon");
+			__main_imagebutton128 = ctl(new CEnhancedImageButton(), "__main_imagebutton128", __main_frmmoon, 5, 5, 120, 22, "Moon");
 			__main_imagelist1 = list("__main_imagelist1");
 
 			__main_frmscancomports = form("__main_frmscancomports", "COM Ports");

@@ -21,12 +21,12 @@ public class SitesTests : IDisposable {
 		return () => File.WriteAllLines(Sites, sites);
 	}
 
-	// The shown site as the form's fields read: name, latitude, longitude, zone, zone fraction, DST.
+	// The shown site as the form's fields show it: name, latitude, longitude, zone, zone fraction, DST.
 	private static string Shown(Pnsc p) {
 		string s = p.C<TextBox>("__main_loctxtname").Text;
 		foreach(string n in new[] { "cmbhemlat", "numlatdeg", "numlatmin", "numlatsec", "cmbhemlon", "numlondeg", "numlonmin", "numlonsec", "numzt", "numztdec", "numsv" }) {
 			object c = p.b.htControls["__main_loc" + n];
-			s += " " + (c is ComboBox ? ((ComboBox)c).Text : ((NumericUpDown)c).Value.ToString(Dbasic.b4p.cul));
+			s += " " + (c is ComboBox ? ((ComboBox)c).Text : ((NumericUpDown)c).Text);
 		}
 		return s;
 	}
