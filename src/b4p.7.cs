@@ -272,6 +272,7 @@ namespace Dbasic {
 						if ((var__main_m_ver=="" ? 0 : double.Parse(var__main_m_ver, NumberStyles.Any, cul)) < 2.2 || (var__main_m_ver=="" ? 0 : double.Parse(var__main_m_ver, NumberStyles.Any, cul)) > 100) {
 							MessageBox.Show("Hand control firmware version" + " " + var__main_m_ver + " " + "is not supported. You need firmware version 2.2 or later. Ver 100.x HCs for GT mounts are not supported." + "", " Version Check", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1).ToString(cul);
 							__main_closescopeport();
+							var__main_busy = "false";
 							return "";
 						}
 						

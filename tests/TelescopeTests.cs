@@ -213,6 +213,11 @@ public class TelescopeTests : IDisposable {
 			Assert.True(p.C<ComboBox>("__main_cmbscopeport").Enabled);
 			p.Ui(() => p.C<ComboBox>("__main_cmbscopeport").SelectedIndex = 10);
 			Assert.Equal("Port is not available.\n", p.Do(Clicking(p, "__main_buttopenscope"), "OK"));
+			using(Scope("", 4)) {
+				p.Ui(() => p.C<ComboBox>("__main_cmbscopeport").SelectedIndex = 3);
+				p.Click("__main_buttopenscope");
+				Assert.True(p.Shows("NexStar Ready"));
+			}
 		}
 		using(Scope("--version 2.2"))
 		using(Pnsc p = new Pnsc()) {
