@@ -98,6 +98,7 @@ int step1 = 0;
 try {
  if (err__main_buttopenscope_click > 0 && err__main_buttopenscope_click == 1) {
 err__main_buttopenscope_click = 0;
+((System.Windows.Forms.Control)__main_frmnexstar).Enabled = bool.Parse("true".ToLower(cul));
 System.Windows.Forms.MessageBox.Show("Port is not available.", " Scope", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 return "";
  }

@@ -34,6 +34,11 @@ namespace Dbasic
 				for (end0 = double.Parse("20", cul); ((double.Parse(result, cul) - end0)*((double.Parse("1", cul) - 0.5)*2)) <= 0; result = (double.Parse(result, cul) + ((double.Parse("1", cul) - 0.5)*2) * double.Parse("1", cul)).ToString(cul)) {
 					((StreamWriter)htStreams["_main_c1"]).WriteLine("0");
 				}
+				if (htStreams.Contains("_main_c1"))
+				{
+					((IStream)htStreams["_main_c1"]).Close();
+					htStreams.Remove("_main_c1");
+				}
 				result = "";
 				return result;
 			}

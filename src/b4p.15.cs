@@ -84,7 +84,7 @@ namespace Dbasic
 			__main_locnumzt.Minimum = -12;
 			__main_locnumztdec.Increment = 25;
 			__main_locnumlatdeg.Minimum = -90;
-			__main_locnumlatdeg.Minimum = -180;
+			__main_locnumlondeg.Minimum = -180;
 			if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "sites.csv")).ToString(cul).ToLower(cul) == "true")
 			{
 				__main_tblloc.LoadCSV("sites.csv", ","[0], bool.Parse("false".ToLower(cul)), bool.Parse("true".ToLower(cul)));
@@ -168,6 +168,11 @@ namespace Dbasic
 		}
 		catch (System.Exception __CatchException0)
 		{
+			if (htStreams.Contains("_main_stream"))
+			{
+				((IStream)htStreams["_main_stream"]).Close();
+				htStreams.Remove("_main_stream");
+			}
 			ShowError(__CatchException0, "__main_app_start");
 			____IfElseCaseResult = "";
 			__main_app_start = ____IfElseCaseResult;
@@ -195,7 +200,7 @@ return __main_riseset;
 };__a = (((__main_rf == "" ? 0 : double.Parse(__main_rf, cul)) + 0.585556 + 0.03534 * System.Math.Sqrt(__main_al == "" ? 0 : double.Parse(__main_al, cul))) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul);
 __e = ((__main_rb == "" ? 0 : double.Parse(__main_rb, cul)) * (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul)) / 15).ToString(cul);
 __b = (0 - (var__main_gl == "" ? 0 : double.Parse(var__main_gl, cul)) * (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul)) / 15).ToString(cul);
-__d = (0 - System.Math.Tan(var__main_gb == "" ? 0 : double.Parse(var__main_gb, cul)) * System.Math.Tan(__main_de == "" ? 0 : double.Parse(__main_de, cul)) - System.Math.Sin(__a == "" ? 0 : double.Parse(__a, cul)) / System.Math.Cos(__main_de == "" ? 0 : double.Parse(__main_de, cul)) * System.Math.Cos(var__main_gb == "" ? 0 : double.Parse(var__main_gb, cul))).ToString(cul);
+__d = (0 - System.Math.Tan(var__main_gb == "" ? 0 : double.Parse(var__main_gb, cul)) * System.Math.Tan(__main_de == "" ? 0 : double.Parse(__main_de, cul)) - System.Math.Sin(__a == "" ? 0 : double.Parse(__a, cul)) / System.Math.Cos(__main_de == "" ? 0 : double.Parse(__main_de, cul)) / System.Math.Cos(var__main_gb == "" ? 0 : double.Parse(var__main_gb, cul))).ToString(cul);
 __d = (System.Math.Acos(__d == "" ? 0 : double.Parse(__d, cul)) * (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul)) / 15).ToString(cul);
 __c = __main_hrs((6.697374558 + 2400.051336 * (var__main_t == "" ? 0 : double.Parse(var__main_t, cul)) + 0.000025862 * (var__main_t == "" ? 0 : double.Parse(var__main_t, cul)) * (var__main_t == "" ? 0 : double.Parse(var__main_t, cul))).ToString(cul));
 var__main_lrt = (24 + (__e == "" ? 0 : double.Parse(__e, cul)) - (__d == "" ? 0 : double.Parse(__d, cul))).ToString(cul);

@@ -217,8 +217,9 @@ namespace Dbasic {
                 string _m = "";
                 string _kepsolve = "";
                 string _diff = "";
+                string _count = "0";
                 _m = (string)var__main_ma;
-                while (!LCompareEqual(var__main_dum, "10")) {
+                while (!LCompareEqual(_count, "10000")) {
                     _kepsolve = (ParseNum(_m) + (ParseNum(var__main_ma) - ParseNum(_m) + ParseNum(var__main_ex)
                                 * System.Math.Sin(ParseNum(_m))) / (1d - ParseNum(var__main_ex)
                             * System.Math.Cos(ParseNum(_m)))).ToString(cul);
@@ -237,6 +238,7 @@ namespace Dbasic {
                         }
                     }
                     _m = (string) _kepsolve;
+                    _count = (ParseNum(_count) + 1).ToString(cul);
                 }
 
                 rs = (string) _m;

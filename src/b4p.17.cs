@@ -41,7 +41,7 @@ break;
 }
 if (var__main_p == "3")
 {
-var__main_mv = (-4.4+(5*Math.Log10((EV(var__main_r_p)*EV(var__main_re))))+0.0009*EV(var__main_delta)+0.000239*EV(var__main_delta2)+6.5*Math.Pow(10,-7)*EV(var__main_delta3)).ToString(cul);
+var__main_mv = (-4.4+(5*Math.Log10((EV(var__main_r_p)*EV(var__main_re))))+0.0009*EV(var__main_delta)+0.000239*EV(var__main_delta2)-6.5*Math.Pow(10,-7)*EV(var__main_delta3)).ToString(cul);
 break;
 }
 if (var__main_p == "4")
@@ -234,9 +234,9 @@ double var__main_hoursvalue = ((EV(var__main_x))*EV(var__main_rad)/15);
 var__main_dec = var__main_hoursvalue.ToString(cul);
 double var__main_wholehours = ((Math.Floor(((EV(var__main_dec))))));
 var__main_sh = var__main_wholehours.ToString(cul);
-double var__main_minutesvalue = (((((EV(var__main_dec))-(EV(var__main_sh))))*59.9999));
+double var__main_minutesvalue = (((((EV(var__main_dec))-(EV(var__main_sh))))*60));
 var__main_decm = var__main_minutesvalue.ToString(cul);
-double var__main_secondsvalue = ((((EV(var__main_decm))-Math.Floor(((EV(var__main_decm)))))*59.9999));
+double var__main_secondsvalue = ((((EV(var__main_decm))-Math.Floor(((EV(var__main_decm)))))*60));
 var__main_decs = var__main_secondsvalue.ToString(cul);
 return ("Sidereal Time\r\n"+((int)EV(var__main_sh)).ToString("D2".ToLower(cul),cul)+":"+((int)EV(var__main_decm)).ToString("D2".ToLower(cul),cul)+":"+((int)EV(var__main_decs)).ToString("D2".ToLower(cul),cul));
 }
@@ -310,9 +310,9 @@ double var__main_hoursvalue = ((EV(var__main_x))*EV(var__main_rad)/15);
 var__main_dec = var__main_hoursvalue.ToString(cul);
 double var__main_wholehours = ((Math.Floor(((EV(var__main_dec))))));
 var__main_sh = var__main_wholehours.ToString(cul);
-double var__main_minutesvalue = (((((EV(var__main_dec))-(EV(var__main_sh))))*59.9999));
+double var__main_minutesvalue = (((((EV(var__main_dec))-(EV(var__main_sh))))*60));
 var__main_decm = var__main_minutesvalue.ToString(cul);
-double var__main_secondsvalue = ((((EV(var__main_decm))-Math.Floor(((EV(var__main_decm)))))*59.9999));
+double var__main_secondsvalue = ((((EV(var__main_decm))-Math.Floor(((EV(var__main_decm)))))*60));
 var__main_decs = var__main_secondsvalue.ToString(cul);
 return (((int)EV(var__main_sh)).ToString("D2".ToLower(cul),cul)+":"+((int)EV(var__main_decm)).ToString("D2".ToLower(cul),cul)+":"+((int)EV(var__main_decs)).ToString("D2".ToLower(cul),cul));
 }

@@ -155,8 +155,8 @@ namespace Dbasic
             try
             {
                 var_degrees = (Math.Floor(Math.Abs(var_x == "" ? 0d : double.Parse(var_x, cul))).ToString(cul));
-                var_minutes = (((Math.Abs(var_x == "" ? 0d : double.Parse(var_x, cul)) - double.Parse(var_degrees, cul)) * 59.9999).ToString(cul));
-                var_seconds = (((double.Parse(var_minutes, cul) - Math.Floor(double.Parse(var_minutes, cul))) * 59.9999).ToString(cul));
+                var_minutes = (((Math.Abs(var_x == "" ? 0d : double.Parse(var_x, cul)) - double.Parse(var_degrees, cul)) * 60).ToString(cul));
+                var_seconds = (((double.Parse(var_minutes, cul) - Math.Floor(double.Parse(var_minutes, cul))) * 60).ToString(cul));
                 if (((var_x == "" ? 0d : double.Parse(var_x, cul)) >= 0))
                 {
                     var_ret = ("+" + ((var_format = "D2".ToLower(cul))[0] == 'd' ? ((int)double.Parse(var_degrees, cul)).ToString(var_format, cul) : double.Parse(var_degrees, cul).ToString(var_format, cul)) + (char)176 + ((var_format2 = "D2".ToLower(cul))[0] == 'd' ? ((int)Math.Floor(double.Parse(var_minutes, cul))).ToString(var_format2, cul) : Math.Floor(double.Parse(var_minutes, cul)).ToString(var_format2, cul)) + "'" + ((var_format = "D2".ToLower(cul))[0] == 'd' ? ((int)Math.Floor(double.Parse(var_seconds, cul))).ToString(var_format, cul) : Math.Floor(double.Parse(var_seconds, cul)).ToString(var_format, cul)) + '"');
@@ -289,8 +289,8 @@ namespace Dbasic
             {
                 var_hrsleft = ((var_x == "" ? 0d : double.Parse(var_x, cul)) / 15).ToString(cul);
                 var_hrs = (Math.Floor(double.Parse(var_hrsleft, cul)).ToString(cul));
-                var_minsum = ((double.Parse(var_hrsleft, cul) - double.Parse(var_hrs, cul)) * 59.9999).ToString(cul);
-                var_secsum = ((double.Parse(var_minsum, cul) - Math.Floor(double.Parse(var_minsum, cul))) * 59.9999).ToString(cul);
+                var_minsum = ((double.Parse(var_hrsleft, cul) - double.Parse(var_hrs, cul)) * 60).ToString(cul);
+                var_secsum = ((double.Parse(var_minsum, cul) - Math.Floor(double.Parse(var_minsum, cul))) * 60).ToString(cul);
                 var_hms = (((var_format = "D2".ToLower(cul))[0] == 'd' ? ((int)double.Parse(var_hrs, cul)).ToString(var_format, cul) : double.Parse(var_hrs, cul).ToString(var_format, cul)) + "h" + ((var_format2 = "D2".ToLower(cul))[0] == 'd' ? ((int)Math.Floor(double.Parse(var_minsum, cul))).ToString(var_format2, cul) : Math.Floor(double.Parse(var_minsum, cul)).ToString(var_format2, cul)) + "m" + ((var_format = "D2".ToLower(cul))[0] == 'd' ? ((int)Math.Floor(double.Parse(var_secsum, cul))).ToString(var_format, cul) : Math.Floor(double.Parse(var_secsum, cul)).ToString(var_format, cul)) + "s");
                 return var_hms;
             }

@@ -147,7 +147,7 @@ namespace Dbasic
 			try
 			{
 				var__main_m = Math.Floor(ParseNumber(var__main_x)).ToString(cul);
-				var__main_mmm = ((ParseNumber(var__main_x)-ParseNumber(var__main_m))*59.9999).ToString(cul);
+				var__main_mmm = ((ParseNumber(var__main_x)-ParseNumber(var__main_m))*60).ToString(cul);
 				return ((("D2".ToLower(cul)[0] != 'd') ? ParseNumber(var__main_m).ToString("D2".ToLower(cul), cul) : ((int)ParseNumber(var__main_m)).ToString("D2".ToLower(cul), cul))+"h"+(("D2".ToLower(cul)[0] != 'd') ? ParseNumber(var__main_mmm).ToString("D2".ToLower(cul), cul) : ((int)ParseNumber(var__main_mmm)).ToString("D2".ToLower(cul), cul))+"m");
 			}
 			catch (Exception ex) {ShowError(ex, "__main_hours2hhmm"); return "";}
@@ -179,7 +179,7 @@ namespace Dbasic
                     }
                     else
                     {
-                        resultString = (0).ToString(cul);
+                        resultString = (180).ToString(cul);
                     }
                 }
                 else

@@ -246,7 +246,12 @@ var__main_gl = ((10/(var__main_rad==""?0:double.Parse (var__main_rad, cul)))).To
 return ""; 
 
 }
-catch( System.Exception var__main_ex){ ShowError(var__main_ex, "__main_readinifile");   return ""; }
+catch( System.Exception var__main_ex){
+if (htStreams.Contains("_main_c1")){
+	((IStream)htStreams["_main_c1"]).Close();
+	htStreams.Remove("_main_c1");
+}
+ShowError(var__main_ex, "__main_readinifile");   return ""; }
 }
 
 
@@ -302,7 +307,7 @@ try
 var__main_res = '<' .ToString  (cul)+"?"+"xml version="+'"' .ToString  (cul)+"1.0"+'"' .ToString  (cul)+" encoding="+'"' .ToString  (cul)+"UTF-8"+'"' .ToString  (cul)+"?"+'>' .ToString  (cul)+"\r\n";
 var__main_res = (var__main_res+'<' .ToString  (cul)+"kml xmlns="+'"' .ToString  (cul)+"http://earth.google.com/kml/2.0"+'"' .ToString  (cul)+'>' .ToString  (cul)+"\r\n").ToString  (cul);
 var__main_res = (var__main_res+"<Placemark>"+"\r\n").ToString  (cul);
-var__main_res = (var__main_res+"  <name>"+var__main_f+"</name>"+"\r\n").ToString  (cul);
+var__main_res = (var__main_res+"  <name>"+System.Security.SecurityElement.Escape(var__main_f)+"</name>"+"\r\n").ToString  (cul);
 var__main_res = (var__main_res+"  <LookAt id="+'"' .ToString  (cul)+"khLookAt532"+'"' .ToString  (cul)+">"+"\r\n").ToString  (cul);
 var__main_res = (var__main_res+"    <longitude>"+var__main_lon+"</longitude>"+"\r\n").ToString  (cul);
 var__main_res = (var__main_res+"    <latitude>"+var__main_lat+"</latitude>"+"\r\n").ToString  (cul);

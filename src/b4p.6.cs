@@ -290,10 +290,10 @@ namespace Dbasic {
                             __main_numratev.Value = (decimal)(int)(((double)__main_numratev.Value + 1) % 10);
                             handled = true;
                         } else if (key == __main_hk.KeyDown.ToString(cul)) {
-                            __main_numratev.Value = (decimal)(int)(((double)__main_numratev.Value - 1) % 10);
+                            __main_numratev.Value = (decimal)(int)(((double)__main_numratev.Value + 9) % 10);
                             handled = true;
                         } else if (key == __main_hk.KeyLeft.ToString(cul)) {
-                            __main_numrateh.Value = (decimal)(int)(((double)__main_numrateh.Value - 1) % 10);
+                            __main_numrateh.Value = (decimal)(int)(((double)__main_numrateh.Value + 9) % 10);
                             handled = true;
                         } else if (key == __main_hk.KeyRight.ToString(cul)) {
                             __main_numrateh.Value = (decimal)(int)(((double)__main_numrateh.Value + 1) % 10);

@@ -104,6 +104,10 @@ namespace Dbasic {
 				return "";
 			}
 			catch (Exception ex) {
+				if (htStreams.Contains("_main_p1")) {
+					((IStream)htStreams["_main_p1"]).Close();
+					htStreams.Remove("_main_p1");
+				}
 				ShowError(ex, "__main_mnumoon_click");
 				return "";
 			}
@@ -176,7 +180,8 @@ namespace Dbasic {
 					}
 				}
 				var__main_busy = "true";
-				while (__main_serial2.InBufferCount < (var__main_zret==""?0:double.Parse(var__main_zret, NumberStyles.Any, cul))) {
+				double waitStart = __main_dz.GetTickCount();
+				while (__main_serial2.InBufferCount < (var__main_zret==""?0:double.Parse(var__main_zret, NumberStyles.Any, cul)) && __main_dz.GetTickCount() - waitStart < 3000) {
 					Application.DoEvents();
 				}
 				if(RCompareEqual(__main_serial2.InBufferCount.ToString(cul), var__main_zret))

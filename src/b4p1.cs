@@ -88,6 +88,10 @@ namespace Dbasic {
                 Cursor.Current = (false).ToString(cul).ToLower(cul) == "true" ? Cursors.WaitCursor : Cursors.Default;
                 __result = "";
             } catch (System.Exception e) {
+                if (htStreams.Contains("_main_p1")) {
+                    ((IStream)htStreams["_main_p1"]).Close();
+                    htStreams.Remove("_main_p1");
+                }
                 ShowError(e, "__main_mnugalilean_click");
                 __result = "";
             }

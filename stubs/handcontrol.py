@@ -228,6 +228,7 @@ def main():
     p.add_argument('--lon', type=float, default=2.3522, help='initial longitude, east positive')
     p.add_argument('--slew-time', type=float, default=2.0, help='seconds a goto reports slewing (default 2)')
     p.add_argument('--log', help='append each command and reply (hex) to this file')
+    p.add_argument('--silent', action='store_true', help='answer nothing, as a scope that is switched off')
     opts = p.parse_args([a for a in sys.argv[1:] if a])  # socat passes "" for a trailing space
 
     hc = HandControl(opts)
@@ -257,7 +258,7 @@ def main():
                 break
             cmd, buf = buf[:need], buf[need:]
             since = time.monotonic()
-            reply = hc.answer(cmd)
+            reply = b'' if opts.silent else hc.answer(cmd)
             os.write(fout, reply)
             if log:
                 log.write('%s -> %s\n' % (cmd.hex(' '), reply.hex(' ')))

@@ -151,6 +151,19 @@ public class ObjectsTests {
 			Assert.Equal(p.F<string>("var__main_raz"), Cell(p, 0, 1));
 			Assert.NotEqual("0", Cell(p, 1, 1));
 		}
+		// a comet row without its perihelion distance: the orbit's iteration never settles, and gives up
+		File.AppendAllText(Path.Combine(Pnsc.Dir, "objects", "comets.csv"), "0,0,C/2099 Z9 (Test),2460000.5,,0.9,10,20,30,8,10,0,Long-period,No perihelion distance\n");
+		try {
+			using(Pnsc p = new Pnsc()) {
+				p.Click("__main_buttgoto");
+				Group(p, 2);
+				Pick(p, Names(p).Length - 1);
+				Assert.Equal("> C/2099 Z9 (Test)", p.C<Label>("__main_labobj").Text);
+			}
+		}
+		finally {
+			RestoreCatalogues();
+		}
 	}
 
 	[Fact]
@@ -375,6 +388,15 @@ public class ObjectsTests {
 			Near(double.Parse(Cell(p, 0, 4), Dbasic.b4p.cul), jupiter[0], 0.01);
 			Near(double.Parse(Cell(p, 1, 4), Dbasic.b4p.cul), jupiter[1], 0.01);
 			Assert.InRange(Number(Info(p), "Earth distance: ([\\d.]+) AU"), jupiter[2] - 0.01, jupiter[2] + 0.01);
+			// Venus's magnitude from its distances and phase angle i: -4.4 + 5 log(r d) + 0.0009 i + 0.000239 i² - 0.00000065 i³
+			Pick(p, 2);
+			double[] venus = Orbit(0.72333566, 0.00677672, 3.39467605, 76.67984255 - 0.27769418 * T, 131.60246718 + 0.00268329 * T - 76.67984255 + 0.27769418 * T,
+				181.97909950 + 58517.81538729 * T - 131.60246718 - 0.00268329 * T);
+			double[] earth = Orbit(1.00000261, 0.01671123, 0, 0, 102.93768193 + 0.32327364 * T, 100.46457166 + 35999.37244981 * T - 102.93768193 - 0.32327364 * T);
+			double rv = Math.Sqrt(venus.Sum(c => c * c)), dv = Geocentric(venus, T, false)[2], re = Math.Sqrt(earth.Sum(c => c * c));
+			double i = Math.Acos((rv * rv + dv * dv - re * re) / (2 * rv * dv)) / D;
+			double mag = -4.4 + 5 * Math.Log10(rv * dv) + 0.0009 * i + 0.000239 * i * i - 0.00000065 * i * i * i;
+			Assert.InRange(Number(Info(p), "Magnitude: (-?[\\d.]+)"), mag - 0.05, mag + 0.05);
 		}
 	}
 
@@ -386,13 +408,7 @@ public class ObjectsTests {
 			double ra = double.Parse(Cell(p, 0, 0), Dbasic.b4p.cul), dec = double.Parse(Cell(p, 1, 0), Dbasic.b4p.cul), lat = 10 * D;
 			string info = Info(p);
 			DateTime now = DateTime.UtcNow;
-			double h0 = -(0.585556 + 0.03534 * Math.Sqrt(50)) * D, gmst0 = 6.697374558 + 2400.051336 * (now.Date - J2000).TotalDays / 36525;
-			double H = Math.Acos((Math.Sin(h0) - Math.Sin(lat) * Math.Sin(dec)) / (Math.Cos(lat) * Math.Cos(dec))) / D / 15;
-			Match m = Regex.Match(info, "Rise: (\\d\\d)h(\\d\\d)m  Set: (\\d\\d)h(\\d\\d)m");
-			for(int k = 0; k < 2; k++) {
-				double ut = (ra / D / 15 + (k == 0 ? -H : H) - 10 / 15.0 - gmst0) % 24;
-				Near(int.Parse(m.Groups[2 * k + 1].Value) + int.Parse(m.Groups[2 * k + 2].Value) / 60.0, (ut < 0 ? ut + 24 : ut) * 0.9972695663, 0.15, 24);
-			}
+			RiseAndSet(info, ra, dec, lat);
 			double ha = (280.46061837 + 360.98564736629 * (now - J2000).TotalDays + 10) * D - ra;
 			double alt = Math.Asin(Math.Sin(lat) * Math.Sin(dec) + Math.Cos(lat) * Math.Cos(dec) * Math.Cos(ha));
 			double az = Math.Atan2(-Math.Cos(dec) * Math.Sin(ha), Math.Sin(dec) * Math.Cos(lat) - Math.Cos(dec) * Math.Cos(ha) * Math.Sin(lat)) / D;
@@ -403,6 +419,29 @@ public class ObjectsTests {
 			Group(p, 5);
 			Pick(p, 3);
 			Assert.Matches("\r\nSAO 308\r\ncircumpolar\r\nAzm: [\\d.]+°  Alt: [\\d.]+°\r\nMaximum elevation: 10.7°$", Info(p));
+		}
+		// far from the equator: the Pleiades at a site saved at 65° N, 10° E
+		string[] ini = { "6", "0", "8", "0", "0", "0", (65 * D).ToString("R", Dbasic.b4p.cul), (10 * D).ToString("R", Dbasic.b4p.cul) };
+		using(Pnsc p = new Pnsc(() => File.WriteAllLines(Path.Combine(Pnsc.Dir, "pnsc.ini"), ini))) {
+			p.Click("__main_buttgoto");
+			Group(p, 10);
+			Pick(p, 4);
+			Assert.Equal("> M45", p.C<Label>("__main_labobj").Text);
+			RiseAndSet(Info(p), double.Parse(Cell(p, 0, 4), Dbasic.b4p.cul), double.Parse(Cell(p, 1, 4), Dbasic.b4p.cul), 65 * D);
+		}
+	}
+
+	/// <summary>
+	/// Whether info gives the rise and set of an object at ra, dec (radians) for today at a site at
+	/// latitude lat, 10° E, zone 0, the horizon lowered by refraction and 50 m of height.
+	/// </summary>
+	private static void RiseAndSet(string info, double ra, double dec, double lat) {
+		double h0 = -(0.585556 + 0.03534 * Math.Sqrt(50)) * D, gmst0 = 6.697374558 + 2400.051336 * (DateTime.UtcNow.Date - J2000).TotalDays / 36525;
+		double H = Math.Acos((Math.Sin(h0) - Math.Sin(lat) * Math.Sin(dec)) / (Math.Cos(lat) * Math.Cos(dec))) / D / 15;
+		Match m = Regex.Match(info, "Rise: (\\d\\d)h(\\d\\d)m  Set: (\\d\\d)h(\\d\\d)m");
+		for(int k = 0; k < 2; k++) {
+			double ut = (ra / D / 15 + (k == 0 ? -H : H) - 10 / 15.0 - gmst0) % 24;
+			Near(int.Parse(m.Groups[2 * k + 1].Value) + int.Parse(m.Groups[2 * k + 2].Value) / 60.0, (ut < 0 ? ut + 24 : ut) * 0.9972695663, 0.15, 24);
 		}
 	}
 }

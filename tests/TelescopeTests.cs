@@ -109,6 +109,16 @@ public class TelescopeTests : IDisposable {
 			Assert.True(p.Shows(""));
 			Assert.True(p.C<ComboBox>("__main_cmbscopeport").Enabled);
 			Assert.Equal("Scope is not connected.\n", p.Do(Clicking(p, "__main_buttreadeqt"), "OK"));
+			// a scope that does not answer: each command gives up in turn, and the program stays free
+			using(Scope("--silent", 4)) {
+				p.Ui(() => p.C<ComboBox>("__main_cmbscopeport").SelectedIndex = 3);
+				Sent();
+				p.Click("__main_buttopenscope");
+				Assert.Equal("6d\n56\n4a\n74\n4b 37", Sent());
+				Assert.True(p.Shows("No response\r\nto previous command(s)"));
+				Assert.True(p.b.mainForm.Enabled);
+				Assert.Equal("false", p.F<string>("var__main_busy"));
+			}
 		}
 	}
 
