@@ -355,11 +355,18 @@ public class ObjectsTests {
 	}
 
 	/// <summary>
+	/// The Earth-Moon barycentre's heliocentric position (mean elements), T in centuries from J2000.
+	/// </summary>
+	private static double[] Earth(double T) {
+		return Orbit(1.00000261, 0.01671123, 0, 0, 102.93768193 + 0.32327364 * T, 100.46457166 + 35999.37244981 * T - 102.93768193 - 0.32327364 * T);
+	}
+
+	/// <summary>
 	/// RA, Dec and distance seen from the Earth (mean elements of the Earth-Moon barycentre); the
 	/// ecliptic longitude moves by the precession since J2000 when ofDate.
 	/// </summary>
 	private static double[] Geocentric(double[] body, double T, bool ofDate) {
-		double[] earth = Orbit(1.00000261, 0.01671123, 0, 0, 102.93768193 + 0.32327364 * T, 100.46457166 + 35999.37244981 * T - 102.93768193 - 0.32327364 * T);
+		double[] earth = Earth(T);
 		double x = body[0] - earth[0], y = body[1] - earth[1], z = body[2] - earth[2];
 		double lon = Math.Atan2(y, x) + (ofDate ? 1.396971 * T * D : 0), rxy = Math.Sqrt(x * x + y * y), eps = 23.4393 * D;
 		x = rxy * Math.Cos(lon);
@@ -392,7 +399,7 @@ public class ObjectsTests {
 			Pick(p, 2);
 			double[] venus = Orbit(0.72333566, 0.00677672, 3.39467605, 76.67984255 - 0.27769418 * T, 131.60246718 + 0.00268329 * T - 76.67984255 + 0.27769418 * T,
 				181.97909950 + 58517.81538729 * T - 131.60246718 - 0.00268329 * T);
-			double[] earth = Orbit(1.00000261, 0.01671123, 0, 0, 102.93768193 + 0.32327364 * T, 100.46457166 + 35999.37244981 * T - 102.93768193 - 0.32327364 * T);
+			double[] earth = Earth(T);
 			double rv = Math.Sqrt(venus.Sum(c => c * c)), dv = Geocentric(venus, T, false)[2], re = Math.Sqrt(earth.Sum(c => c * c));
 			double i = Math.Acos((rv * rv + dv * dv - re * re) / (2 * rv * dv)) / D;
 			double mag = -4.4 + 5 * Math.Log10(rv * dv) + 0.0009 * i + 0.000239 * i * i - 0.00000065 * i * i * i;
