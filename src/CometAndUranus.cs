@@ -9,20 +9,6 @@ namespace Dbasic
     
     public partial class b4p
     {
-        // Region: Auto-generated code, do not modify
-        #region _Declarations
-
-        #endregion
-
-        #region _Event Sinks
-
-
-
-        #endregion
-        
-        #region Method Library
-
-        // # region Subroutine __main_cometephem
         private string __main_cometephem(string var__main_jda, string var__main_q, string var__main_ecc, string var__main_ic, string var__main_kn, string var__main_wn, string var__main_mvh, string var__main_mvk)
         {
             string var__main_cometephem, var__main_px, var__main_py, var__main_pz, var__main_alpha;
@@ -153,9 +139,7 @@ namespace Dbasic
             
             return var__main_cometephem;
         }
-        // # End Region
 
-        // # region Subroutine __main_mnusettings_click
         private string __main_mnusettings_click()
         {
             string var__main_mnusettings_click;
@@ -174,9 +158,7 @@ namespace Dbasic
             
             return var__main_mnusettings_click;
         }
-        // # End Region
 
-        // # region Subroutine __main_pantest_mousedown
         private string __main_pantest_mousedown(string var__main_x, string var__main_y)
         {
                 string var__main_pantest_mousedown;
@@ -195,9 +177,7 @@ namespace Dbasic
                 return var__main_pantest_mousedown;
             
         }
-        // # End Region
 
-        // # region Subroutine __main_uranusposition
         private string __main_uranusposition()
         {
             string var__main_uranusposition, var__main_t;
@@ -289,7 +269,5 @@ namespace Dbasic
             
             return var__main_uranusposition;
         }
-        // # End Region
-        #endregion
     }
 }

@@ -4,7 +4,6 @@ namespace Dbasic
 	using System.Windows.Forms;
 	using System.Xml.XPath;
 
-	// class declaration
 	public partial class b4p
 	{
 		private string __main_galilean()

@@ -6,7 +6,6 @@ namespace Dbasic
 {
     public partial class b4p
     {
-        //Routines
         private string __main_marsposition()
         {
             string var__main_zd = "";

@@ -7,8 +7,6 @@ using System.CodeDom.Compiler;
 
 namespace Dbasic {
     public partial class b4p {
-        #region temp
-
         private string __main_buttobjinfo_click() {
             string aa = "";
             string ae = "";
@@ -193,6 +191,5 @@ namespace Dbasic {
             return _result;
         }
 
-        #endregion
     }
 }

@@ -11,7 +11,6 @@ using System.Security.Policy;
 
 namespace Dbasic {
     public partial class b4p {
-        #region Sub : __main_buttgmedge_click
         private string __main_buttgmedge_click() {
             try {
                 this.__main_buttgmbin.Enabled = System.Boolean.Parse("true".ToLower(cul));
@@ -27,8 +26,6 @@ namespace Dbasic {
                 return "";
             }
         }
-        #endregion
-        #region Sub : __main_frmnexstar_close
         private string __main_frmnexstar_close() {
             try {
                 if ((String)this.__main_pantest.Visible.ToString(cul).ToLower(cul) == (String)("true")) {
@@ -45,8 +42,6 @@ namespace Dbasic {
                 return "";
             }
         }
-        #endregion
-        #region Sub : __main_getstatus
         private string __main_getstatus() {
             string result = "";
             string message = "";
@@ -78,8 +73,6 @@ namespace Dbasic {
                 return "";
             }
         }
-        #endregion
-        #region Sub : __main_buttsync_click
         private string __main_buttsync_click() {
             string formattedRA = "";
             string formattedDec = "";
@@ -102,8 +95,6 @@ namespace Dbasic {
                 return "";
             }
         }
-        #endregion
-        #region Sub : __main_buttopengps_click
         private string __main_buttopengps_click() {
             int jmpIndex = 0;
             try {
@@ -147,8 +138,6 @@ namespace Dbasic {
                 }
             }
         }
-        #endregion
-        #region Sub : __main_mnuexit_click
         private string __main_mnuexit_click() {
             try {
                 if (this.mainForm != null)
@@ -162,8 +151,6 @@ namespace Dbasic {
                 return "";
             }
         }
-        #endregion
-        #region Sub : __main_locbuttsave_click
         private string __main_locbuttsave_click() {
             try {
                 if (this.__main_loctxtname.Text == "") {
@@ -202,6 +189,5 @@ namespace Dbasic {
                 return "";
             }
         }
-        #endregion
     }
 }
