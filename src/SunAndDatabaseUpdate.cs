@@ -132,11 +132,11 @@ namespace Dbasic
 		{
 			try {
 				String result = "";
-				String x = ((double) (-Math.Cos(parseValue(var__main_d)) * Math.Sin(parseValue(var__main_sl) - parseValue(var__main_r)))).ToString(cul);
-				String y = ((double) (Math.Sin(parseValue(var__main_d)) * Math.Cos(parseValue(var__main_gb)) - Math.Cos(parseValue(var__main_d)) * Math.Cos(parseValue(var__main_sl) - parseValue(var__main_r)) * Math.Sin(parseValue(var__main_gb)))).ToString(cul);
-				String z = ((double) (Math.Sin(parseValue(var__main_d)) * Math.Sin(parseValue(var__main_gb)) + Math.Cos(parseValue(var__main_d)) * Math.Cos(parseValue(var__main_sl) - parseValue(var__main_r)) * Math.Cos(parseValue(var__main_gb)))).ToString(cul);
+				String x = (-Math.Cos(parseValue(var__main_d)) * Math.Sin(parseValue(var__main_sl) - parseValue(var__main_r))).ToString(cul);
+				String y = (Math.Sin(parseValue(var__main_d)) * Math.Cos(parseValue(var__main_gb)) - Math.Cos(parseValue(var__main_d)) * Math.Cos(parseValue(var__main_sl) - parseValue(var__main_r)) * Math.Sin(parseValue(var__main_gb))).ToString(cul);
+				String z = (Math.Sin(parseValue(var__main_d)) * Math.Sin(parseValue(var__main_gb)) + Math.Cos(parseValue(var__main_d)) * Math.Cos(parseValue(var__main_sl) - parseValue(var__main_r)) * Math.Cos(parseValue(var__main_gb))).ToString(cul);
 				var__main_az = __main_atnq(x, y);
-				var__main_ho = ((double) (Math.Atan(parseValue(z) / Math.Sqrt(parseValue(x) * parseValue(x) + parseValue(y) * parseValue(y))))).ToString(cul);
+				var__main_ho = (Math.Atan(parseValue(z) / Math.Sqrt(parseValue(x) * parseValue(x) + parseValue(y) * parseValue(y)))).ToString(cul);
 				result = "";
 				return result;
 			}
@@ -152,40 +152,40 @@ namespace Dbasic
 		{
 			try {
 				String result = "";
-				result = ((double) ((parseValue(var__main_jd) - 2451545 + 0.00074074) / 365.25)).ToString(cul);
-				var__main_l_sun = ((double) (280.4603 + 360.00769 * parseValue(result))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + (1.9146 - 0.00005 * parseValue(result)) * Math.Sin((359.991 * parseValue(result) + 357.538) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.02 * Math.Sin((719.981 * parseValue(result) + 355.05) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.0048 * Math.Sin((19.341 * parseValue(result) + 234.95) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.002 * Math.Sin((329.64 * parseValue(result) + 247.1) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.0018 * Math.Sin((4452.67 * parseValue(result) + 297.8) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.0018 * Math.Sin((0.2 * parseValue(result) + 251.3) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.0015 * Math.Sin((450.37 * parseValue(result) + 343.2) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.0013 * Math.Sin((225.18 * parseValue(result) + 81.4) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.0008 * Math.Sin((659.29 * parseValue(result) + 132.5) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.0007 * Math.Sin((90.38 * parseValue(result) + 153.3) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.0007 * Math.Sin((30.35 * parseValue(result) + 206.8) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.0006 * Math.Sin((337.18 * parseValue(result) + 29.8) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.0005 * Math.Sin((1.5 * parseValue(result) + 207.4) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.0005 * Math.Sin((22.81 * parseValue(result) + 291.2) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.0004 * Math.Sin((315.56 * parseValue(result) + 234.9) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.0004 * Math.Sin((299.3 * parseValue(result) + 157.3) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.0004 * Math.Sin((720.02 * parseValue(result) + 21.1) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.0003 * Math.Sin((1079.97 * parseValue(result) + 352.5) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (parseValue(var__main_l_sun) + 0.0003 * Math.Sin((44.43 * parseValue(result) + 329.7) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_l_sun = ((double) (double.Parse(__main_ang(var__main_l_sun), cul) / parseValue(var__main_rad))).ToString(cul);
-				var__main_l_sun = (parseValue(var__main_l_sun) < 0 ? ((double) (parseValue(var__main_l_sun) + parseValue(var__main_pi2))).ToString(cul) : var__main_l_sun);
+				String years = ((parseValue(var__main_jd) - 2451545 + 0.00074074) / 365.25).ToString(cul);
+				var__main_l_sun = (280.4603 + 360.00769 * parseValue(years)).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + (1.9146 - 0.00005 * parseValue(years)) * Math.Sin((359.991 * parseValue(years) + 357.538) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.02 * Math.Sin((719.981 * parseValue(years) + 355.05) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.0048 * Math.Sin((19.341 * parseValue(years) + 234.95) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.002 * Math.Sin((329.64 * parseValue(years) + 247.1) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.0018 * Math.Sin((4452.67 * parseValue(years) + 297.8) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.0018 * Math.Sin((0.2 * parseValue(years) + 251.3) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.0015 * Math.Sin((450.37 * parseValue(years) + 343.2) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.0013 * Math.Sin((225.18 * parseValue(years) + 81.4) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.0008 * Math.Sin((659.29 * parseValue(years) + 132.5) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.0007 * Math.Sin((90.38 * parseValue(years) + 153.3) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.0007 * Math.Sin((30.35 * parseValue(years) + 206.8) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.0006 * Math.Sin((337.18 * parseValue(years) + 29.8) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.0005 * Math.Sin((1.5 * parseValue(years) + 207.4) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.0005 * Math.Sin((22.81 * parseValue(years) + 291.2) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.0004 * Math.Sin((315.56 * parseValue(years) + 234.9) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.0004 * Math.Sin((299.3 * parseValue(years) + 157.3) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.0004 * Math.Sin((720.02 * parseValue(years) + 21.1) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.0003 * Math.Sin((1079.97 * parseValue(years) + 352.5) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) + 0.0003 * Math.Sin((44.43 * parseValue(years) + 329.7) / parseValue(var__main_rad))).ToString(cul);
+				var__main_l_sun = (double.Parse(__main_ang(var__main_l_sun), cul) / parseValue(var__main_rad)).ToString(cul);
+				var__main_l_sun = (parseValue(var__main_l_sun) < 0 ? (parseValue(var__main_l_sun) + parseValue(var__main_pi2)).ToString(cul) : var__main_l_sun);
 				var__main_b_sun = "0" ;
-				var__main_r_sun = ((double) ((0.007256 - 0.0000002 * parseValue(result)) * Math.Sin((359.991 * parseValue(result) + 267.54) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_r_sun = ((double) (parseValue(var__main_r_sun) + 0.000091 * Math.Sin((719.98 * parseValue(result) + 265.1) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_r_sun = ((double) (parseValue(var__main_r_sun) + 0.00003 * Math.Sin(90 / parseValue(var__main_rad)))).ToString(cul);
-				var__main_r_sun = ((double) (parseValue(var__main_r_sun) + 0.000013 * Math.Sin((4452.67 * parseValue(result) + 27.8) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_r_sun = ((double) (parseValue(var__main_r_sun) + 0.000007 * Math.Sin((450.4 * parseValue(result) + 254) / parseValue(var__main_rad)))).ToString(cul);
-				var__main_r_sun = ((double) (parseValue(var__main_r_sun) + 0.000007 * Math.Sin((329.6 * parseValue(result) + 156) / parseValue(var__main_rad)))).ToString(cul);
+				var__main_r_sun = ((0.007256 - 0.0000002 * parseValue(years)) * Math.Sin((359.991 * parseValue(years) + 267.54) / parseValue(var__main_rad))).ToString(cul);
+				var__main_r_sun = (parseValue(var__main_r_sun) + 0.000091 * Math.Sin((719.98 * parseValue(years) + 265.1) / parseValue(var__main_rad))).ToString(cul);
+				var__main_r_sun = (parseValue(var__main_r_sun) + 0.00003 * Math.Sin(90 / parseValue(var__main_rad))).ToString(cul);
+				var__main_r_sun = (parseValue(var__main_r_sun) + 0.000013 * Math.Sin((4452.67 * parseValue(years) + 27.8) / parseValue(var__main_rad))).ToString(cul);
+				var__main_r_sun = (parseValue(var__main_r_sun) + 0.000007 * Math.Sin((450.4 * parseValue(years) + 254) / parseValue(var__main_rad))).ToString(cul);
+				var__main_r_sun = (parseValue(var__main_r_sun) + 0.000007 * Math.Sin((329.6 * parseValue(years) + 156) / parseValue(var__main_rad))).ToString(cul);
 				var__main_r_sun = (10 * new DDouble(parseValue(var__main_r_sun))).ToString(cul);
-				var__main_x_sun = ((double) (parseValue(var__main_r_sun) * Math.Cos(parseValue(var__main_l_sun)))).ToString(cul);
-				var__main_y_sun = ((double) (parseValue(var__main_r_sun) * Math.Sin(parseValue(var__main_l_sun)) * Math.Cos(parseValue(var__main_ep)))).ToString(cul);
-				var__main_z_sun = ((double) (parseValue(var__main_r_sun) * Math.Sin(parseValue(var__main_l_sun)) * Math.Sin(parseValue(var__main_ep)))).ToString(cul);
+				var__main_x_sun = (parseValue(var__main_r_sun) * Math.Cos(parseValue(var__main_l_sun))).ToString(cul);
+				var__main_y_sun = (parseValue(var__main_r_sun) * Math.Sin(parseValue(var__main_l_sun)) * Math.Cos(parseValue(var__main_ep))).ToString(cul);
+				var__main_z_sun = (parseValue(var__main_r_sun) * Math.Sin(parseValue(var__main_l_sun)) * Math.Sin(parseValue(var__main_ep))).ToString(cul);
 				var__main_re = var__main_r_sun;
 				var__main_r_p = var__main_r_sun;
 				var__main_l_p = var__main_l_sun;
@@ -195,7 +195,7 @@ namespace Dbasic
 				var__main_ras = var__main_raz;
 				var__main_des = var__main_dez;
 				__main_magnitudes("1");
-				var__main_sd = ((double) (959.63 / parseValue(var__main_r_sun) * 2)).ToString(cul);
+				var__main_sd = (959.63 / parseValue(var__main_r_sun) * 2).ToString(cul);
 				result = "";
 				return result;
 			}
