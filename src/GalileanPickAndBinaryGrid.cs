@@ -267,28 +267,28 @@ namespace Dbasic
 			try
 			{
 				__main_frmbinary.drawImage(__main_frmbinary.graphics, this.Other.GetBitmapFromString("images\\grid.gif"), 0, 0, 240, 270);
-				string var__main_je = "";
-				string var__main_se = "";
-				string var__main_n = "";
-				string var__main_ex = "";
-				string var__main_ey = "";
+				string var__main_posangle = "";
+				string var__main_separation = "";
+				string var__main_endx = "";
+				string var__main_endy = "";
+				string var__main_period = "";
 				string var__main_sy = "";
 				string var__main_sx = "";
-				var__main_je = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[16].MappingName, __main_tblobj.CurrentCell.RowNumber, true);
-				var__main_se = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[17].MappingName, __main_tblobj.CurrentCell.RowNumber, true);
-				var__main_ey = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[9].MappingName, __main_tblobj.CurrentCell.RowNumber, true);
+				var__main_posangle = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[16].MappingName, __main_tblobj.CurrentCell.RowNumber, true);
+				var__main_separation = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[17].MappingName, __main_tblobj.CurrentCell.RowNumber, true);
+				var__main_period = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[9].MappingName, __main_tblobj.CurrentCell.RowNumber, true);
 				__main_frmbinary.show();
 				var__main_sx = "120";
 				var__main_sy = "140";
-				var__main_n = (ParseNumber(var__main_sx) + (Math.Sin(ParseNumber(var__main_je)/ParseNumber(var__main_rad))*77)).ToString(cul);
-				var__main_ex = (ParseNumber(var__main_sy) + (Math.Cos(ParseNumber(var__main_je)/ParseNumber(var__main_rad))*77)).ToString(cul);
-				__main_frmbinary.line(__main_frmbinary.graphics, (int)ParseNumber(var__main_sx),(int)ParseNumber(var__main_sy),(int)ParseNumber(var__main_n),(int)ParseNumber(var__main_ex), Color.FromArgb(-3750970), bool.Parse("False".ToLower(cul)), bool.Parse("False".ToLower(cul)));
+				var__main_endx = (ParseNumber(var__main_sx) + (Math.Sin(ParseNumber(var__main_posangle)/ParseNumber(var__main_rad))*77)).ToString(cul);
+				var__main_endy = (ParseNumber(var__main_sy) + (Math.Cos(ParseNumber(var__main_posangle)/ParseNumber(var__main_rad))*77)).ToString(cul);
+				__main_frmbinary.line(__main_frmbinary.graphics, (int)ParseNumber(var__main_sx),(int)ParseNumber(var__main_sy),(int)ParseNumber(var__main_endx),(int)ParseNumber(var__main_endy), Color.FromArgb(-3750970), bool.Parse("False".ToLower(cul)), bool.Parse("False".ToLower(cul)));
 				__main_frmbinary.circle(__main_frmbinary.graphics, (int)ParseNumber(var__main_sx),(int)ParseNumber(var__main_sy), 6, Color.FromArgb(-256), bool.Parse("True".ToLower(cul)));
-				__main_frmbinary.circle(__main_frmbinary.graphics, (int)ParseNumber(var__main_n),(int)ParseNumber(var__main_ex), 4, Color.FromArgb(-1), bool.Parse("True".ToLower(cul)));
+				__main_frmbinary.circle(__main_frmbinary.graphics, (int)ParseNumber(var__main_endx),(int)ParseNumber(var__main_endy), 4, Color.FromArgb(-1), bool.Parse("True".ToLower(cul)));
 				__main_frmbinary.drawString(__main_frmbinary.graphics, (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[2].MappingName, __main_tblobj.CurrentCell.RowNumber, true), 9, 5,5,400,400,Color.FromArgb(-1));
-				__main_frmbinary.drawString(__main_frmbinary.graphics, "Pos: "+var__main_je+'°'.ToString(cul), 9, 165,5,400,400,Color.FromArgb(-1));
-				__main_frmbinary.drawString(__main_frmbinary.graphics, "Sep: "+var__main_se+'"'.ToString(cul), 9, 165,18,400,400,Color.FromArgb(-1));
-				__main_frmbinary.drawString(__main_frmbinary.graphics, "Period: "+var__main_ey+" years", 9, 5,250,400,400,Color.FromArgb(-1));
+				__main_frmbinary.drawString(__main_frmbinary.graphics, "Pos: "+var__main_posangle+'°'.ToString(cul), 9, 165,5,400,400,Color.FromArgb(-1));
+				__main_frmbinary.drawString(__main_frmbinary.graphics, "Sep: "+var__main_separation+'"'.ToString(cul), 9, 165,18,400,400,Color.FromArgb(-1));
+				__main_frmbinary.drawString(__main_frmbinary.graphics, "Period: "+var__main_period+" years", 9, 5,250,400,400,Color.FromArgb(-1));
 				return "";
 			}
 			catch (Exception ex) {ShowError(ex, "__main_mnubingrid_click"); return "";}

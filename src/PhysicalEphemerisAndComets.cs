@@ -122,26 +122,26 @@ namespace Dbasic
 		private string __main_computecomets()
 		{
 			string return__main_computecomets = "";
-			string dt = "";
-			string tq = "";
-			string tp = "";
-			string i = "";
-			string om = "";
+			string magnitudeK = "";
+			string perihelion = "";
+			string magnitudeH = "";
+			string eccentricity = "";
+			string inclination = "";
 			string q = "";
-			string e = "";
-			string sg = "";
+			string perihelionDate = "";
+			string node = "";
 			string row = "";
 			try {
 				row = (__main_tblobj.CurrentCell.RowNumber).ToString(cul) ;
-				e = (string) __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[3].MappingName, (int)((row == "" ? 0 : double.Parse(row, cul))), true) ;
+				perihelionDate = (string) __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[3].MappingName, (int)((row == "" ? 0 : double.Parse(row, cul))), true) ;
 				q = (string) __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[4].MappingName, (int)((row == "" ? 0 : double.Parse(row, cul))), true) ;
-				i = (string) __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[5].MappingName, (int)((row == "" ? 0 : double.Parse(row, cul))), true) ;
-				om = ((((double) __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[6].MappingName, (int)((row == "" ? 0 : double.Parse(row, cul))), false)) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul)) ;
-				sg = ((((double) __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[7].MappingName, (int)((row == "" ? 0 : double.Parse(row, cul))), false)) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul)) ;
-				tq = ((((double) __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[8].MappingName, (int)((row == "" ? 0 : double.Parse(row, cul))), false)) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul)) ;
-				tp = (string) __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[9].MappingName, (int)((row == "" ? 0 : double.Parse(row, cul))), true) ;
-				dt = (string) __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[10].MappingName, (int)((row == "" ? 0 : double.Parse(row, cul))), true) ;
-				__main_cometephem(e, q, i, om, sg, tq, tp, dt) ;
+				eccentricity = (string) __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[5].MappingName, (int)((row == "" ? 0 : double.Parse(row, cul))), true) ;
+				inclination = ((((double) __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[6].MappingName, (int)((row == "" ? 0 : double.Parse(row, cul))), false)) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul)) ;
+				node = ((((double) __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[7].MappingName, (int)((row == "" ? 0 : double.Parse(row, cul))), false)) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul)) ;
+				perihelion = ((((double) __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[8].MappingName, (int)((row == "" ? 0 : double.Parse(row, cul))), false)) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul)) ;
+				magnitudeH = (string) __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[9].MappingName, (int)((row == "" ? 0 : double.Parse(row, cul))), true) ;
+				magnitudeK = (string) __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[10].MappingName, (int)((row == "" ? 0 : double.Parse(row, cul))), true) ;
+				__main_cometephem(perihelionDate, q, eccentricity, inclination, node, perihelion, magnitudeH, magnitudeK) ;
 				return__main_computecomets = "";
 			} catch (System.Exception ex) {
 				ShowError(ex, "__main_computecomets");

@@ -225,29 +225,29 @@ namespace Dbasic
 
         private string __main_computeasteroids()
         {
-            string var_gmstart;
+            string var_inclination;
             string var_row;
-            string var_minsize;
-            string var_maxsize;
-            string var_gday;
-            string var_gmonth;
-            string var_gyear;
-            string var_descr;
-            string var_luminance;
-            string var_name;
+            string var_anomaly;
+            string var_motion;
+            string var_node;
+            string var_eccentricity;
+            string var_axis;
+            string var_epoch;
+            string var_perihelion;
+            string var_magnitude;
             try
             {
                 var_row = (__main_tblobj.CurrentCell.RowNumber.ToString(cul));
-                var_descr = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[3].MappingName, (int)double.Parse(var_row, cul), true);
-                var_gyear = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[4].MappingName, (int)double.Parse(var_row, cul), true);
-                var_gmonth = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[5].MappingName, (int)double.Parse(var_row, cul), true);
-                var_minsize = ((double)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[6].MappingName, (int)double.Parse(var_row, cul), false) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul);
-                var_maxsize = ((double)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[7].MappingName, (int)double.Parse(var_row, cul), false) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul);
-                var_gmstart = ((double)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[8].MappingName, (int)double.Parse(var_row, cul), false) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul);
-                var_gday = ((double)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[9].MappingName, (int)double.Parse(var_row, cul), false) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul);
-                var_luminance = ((double)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[10].MappingName, (int)double.Parse(var_row, cul), false) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul);
-                var_name = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[11].MappingName, (int)double.Parse(var_row, cul), true);
-                __main_asteroidephem(var_descr, var_gyear, var_gmonth, var_minsize, var_maxsize, var_gmstart, var_gday, var_luminance, var_name);
+                var_epoch = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[3].MappingName, (int)double.Parse(var_row, cul), true);
+                var_axis = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[4].MappingName, (int)double.Parse(var_row, cul), true);
+                var_eccentricity = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[5].MappingName, (int)double.Parse(var_row, cul), true);
+                var_anomaly = ((double)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[6].MappingName, (int)double.Parse(var_row, cul), false) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul);
+                var_motion = ((double)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[7].MappingName, (int)double.Parse(var_row, cul), false) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul);
+                var_inclination = ((double)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[8].MappingName, (int)double.Parse(var_row, cul), false) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul);
+                var_node = ((double)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[9].MappingName, (int)double.Parse(var_row, cul), false) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul);
+                var_perihelion = ((double)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[10].MappingName, (int)double.Parse(var_row, cul), false) / (var__main_rad == "" ? 0d : double.Parse(var__main_rad, cul))).ToString(cul);
+                var_magnitude = (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[11].MappingName, (int)double.Parse(var_row, cul), true);
+                __main_asteroidephem(var_epoch, var_axis, var_eccentricity, var_anomaly, var_motion, var_inclination, var_node, var_perihelion, var_magnitude);
                 return "";
             }
             catch (Exception e)
