@@ -148,9 +148,9 @@ namespace Dbasic {
 			string var__main_degmind3 = "";
 			string var__main_trigatimtext3 = "";
 			string var__main_degsec = "";
-			int Err_Local = 0;
-			bool BsonSelector_1;
-			string BsonSelector_2;
+			int step = 0;
+			bool matched;
+			string command;
 			
 			try {
 				if (err__main_readscopeport > 0) {
@@ -193,11 +193,11 @@ namespace Dbasic {
 					__main_displayhc("No response" + "\r\n" + "to previous command(s)");
 					return "";
 				}
-				Err_Local = 1;
-				BsonSelector_1 = false;
-				BsonSelector_2 = var__main_lastcmd;
+				step = 1;
+				matched = false;
+				command = var__main_lastcmd;
 				while (true) {
-					if(BsonSelector_2 == "K") {
+					if(command == "K") {
 						var__main_trigasimtext3 = ((char) double.Parse((((byte[]) var__main_nex)[0]).ToString(cul), NumberStyles.Any, cul)).ToString(cul) + ((char) double.Parse((((byte[]) var__main_nex)[1]).ToString(cul), NumberStyles.Any, cul)).ToString(cul);
 						if (!LCompareEqual(var__main_trigasimtext3, "7#")) {
 							MessageBox.Show("No response from the scope. Closing the port. Try to reconnect.", "Scope Status", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1).ToString(cul);
@@ -206,50 +206,50 @@ namespace Dbasic {
 						else {
 							var__main_sresponse = "NexStar Ready";
 						}
-						BsonSelector_1 = true;
+						matched = true;
 					}
-					else if(BsonSelector_2 == "t") {
+					else if(command == "t") {
 						var__main_trackmode = ((byte[]) var__main_nex)[0].ToString(cul);
 						var__main_sresponse = ((string[]) var__main_track)[(int)(var__main_trackmode=="" ? 0 : double.Parse(var__main_trackmode, NumberStyles.Any, cul))] ?? "";
-						BsonSelector_1 = true;
+						matched = true;
 					}
-					else if(BsonSelector_2 == "m") {
+					else if(command == "m") {
 						var__main_sresponse = ((string[]) var__main_md)[(int)(double) ((((byte[]) var__main_nex)[0]))] ?? "";
 						var__main_m_scope = ((string[]) var__main_md)[(int)(double) ((((byte[]) var__main_nex)[0]))] ?? "";
-						BsonSelector_1 = true;
+						matched = true;
 					}
-					else if(BsonSelector_2 == "PH") {
+					else if(command == "PH") {
 						var__main_trigatimtext3 = ((((byte[]) var__main_nex)[0]) + (((byte[]) var__main_nex)[1]) / 100d).ToString(cul);
 						var__main_sresponse = "Azm motor ver" + ": " + var__main_trigatimtext3;
-						BsonSelector_1 = true;
+						matched = true;
 					}
-					else if(BsonSelector_2 == "PV") {
+					else if(command == "PV") {
 						var__main_trigasimtext3 = ((((byte[]) var__main_nex)[0]) + (((byte[]) var__main_nex)[1]) / 100d).ToString(cul);
 						var__main_sresponse = var__main_sresponse + ("\r\n" + "Alt motor ver" + ": " + var__main_trigasimtext3);
-						BsonSelector_1 = true;
+						matched = true;
 					}
-					else if(BsonSelector_2 == "J") {
+					else if(command == "J") {
 						var__main_trigatimtext3 = ((string[]) var__main_aln)[(int)(double) ((((byte[]) var__main_nex)[0]))] ?? "";
 						var__main_sresponse = var__main_trigatimtext3;
-						BsonSelector_1 = true;
+						matched = true;
 					}
-					else if(BsonSelector_2 == "L") {
+					else if(command == "L") {
 						if (LCompareEqual((((byte[]) var__main_nex)[0]).ToString(cul), "49"))
 							var__main_isslewing = "1";
 						else
 							var__main_isslewing = "0";
-						BsonSelector_1 = true;
+						matched = true;
 					}
-					else if(BsonSelector_2 == "w") {
+					else if(command == "w") {
 						var__main_trigasimtext3 = (((byte[]) var__main_nex)[0]).ToString(cul) + '°'.ToString(cul) + (
 							(Equals("D2".ToLower(cul)[0], 'd') ? ((byte[]) var__main_nex)[1].ToString(("D2").ToLower(cul), cul) : ((int) (double) ((((byte[]) var__main_nex)[1]))).ToString(("D2").ToLower(cul), cul)) + "'" + (
 							(Equals("D2".ToLower(cul)[0], 'd') ? ((byte[]) var__main_nex)[2].ToString(("D2").ToLower(cul), cul) : ((int) (double) ((((byte[]) var__main_nex)[2]))).ToString(("D2").ToLower(cul), cul)) + '"' + ((string[,]) var__main_hem)[(int)(double) ((((byte[]) var__main_nex)[3])),0] + "\r\n" + (((byte[]) var__main_nex)[4]).ToString(cul) + '°'.ToString(cul) + (
 							(Equals("D2".ToLower(cul)[0], 'd') ? ((byte[]) var__main_nex)[5].ToString(("D2").ToLower(cul), cul) : ((int) (double) ((((byte[]) var__main_nex)[5]))).ToString(("D2").ToLower(cul), cul)) + "'" + (
 							(Equals("D2".ToLower(cul)[0], 'd') ? ((byte[]) var__main_nex)[6].ToString(("D2").ToLower(cul), cul) : ((int) (double) ((((byte[]) var__main_nex)[6]))).ToString(("D2").ToLower(cul), cul)) + '"' + ((string[,]) var__main_hem)[(int)(double) ((((byte[]) var__main_nex)[7])),1]))));
 						var__main_sresponse = var__main_trigasimtext3;
-						BsonSelector_1 = true;
+						matched = true;
 					}
-					else if(BsonSelector_2 == "h") {
+					else if(command == "h") {
 						var__main_dum = ((byte[]) var__main_nex)[6].ToString(cul);
 						if ((var__main_dum=="" ? 0 : double.Parse(var__main_dum, NumberStyles.Any, cul)) > 12) {
 							var__main_dum = ((var__main_dum=="" ? 0 : double.Parse(var__main_dum, NumberStyles.Any, cul)) - 256).ToString(cul);
@@ -264,14 +264,14 @@ namespace Dbasic {
 							(Equals("D2".ToLower(cul)[0], 'd') ? ((byte[]) var__main_nex)[2].ToString(("D2").ToLower(cul), cul) : ((int) (double) ((((byte[]) var__main_nex)[2]))).ToString(("D2").ToLower(cul), cul)) + "\r\n" + "Zone"
 							+ " " + var__main_dum + " DST " + ((byte[]) var__main_nex)[7].ToString(cul)))));
 						var__main_sresponse = var__main_trigasimtext3;
-						BsonSelector_1 = true;
+						matched = true;
 					}
-					else if(BsonSelector_2 == "W" || BsonSelector_2 == "H") {
+					else if(command == "W" || command == "H") {
 						if (!LCompareEqual((((byte[]) var__main_nex)[0]).ToString(cul), "35"))
 							var__main_sresponse = "Error writing data";
-						BsonSelector_1 = true;
+						matched = true;
 					}
-					else if(BsonSelector_2 == "V") {
+					else if(command == "V") {
 						var__main_trigasimtext3 = ((((byte[]) var__main_nex)[0]) + (((byte[]) var__main_nex)[1]) / 100d).ToString(cul);
 						var__main_m_ver = var__main_trigasimtext3;
 						if ((var__main_m_ver=="" ? 0 : double.Parse(var__main_m_ver, NumberStyles.Any, cul)) < 2.2 || (var__main_m_ver=="" ? 0 : double.Parse(var__main_m_ver, NumberStyles.Any, cul)) > 100) {
@@ -282,9 +282,9 @@ namespace Dbasic {
 						}
 						
 						var__main_sresponse = "HC Ver" + " " + var__main_trigasimtext3;
-						BsonSelector_1 = true;
+						matched = true;
 					}
-					else if(BsonSelector_2 == "e" || BsonSelector_2 == "z") {
+					else if(command == "e" || command == "z") {
 						var__main_trigasimtext3 = __main_bit.BytesToString((byte[]) var__main_nex, 0, 6);
 						var__main_read_r = (__main_bit.HexToDec(var__main_trigasimtext3) / 46603.378).ToString(cul);
 						var__main_trigasimtext3 = __main_bit.BytesToString((byte[]) var__main_nex, 9, 6);
@@ -298,18 +298,18 @@ namespace Dbasic {
 							var__main_sresponse = "Azm" + ": " + ((
 								(Equals("N3".ToLower(cul)[0], 'd') ? ((int) double.Parse(var__main_read_r, NumberStyles.Any, cul)).ToString(("N3").ToLower(cul), cul) : (double.Parse(var__main_read_r, NumberStyles.Any, cul)).ToString(("N3").ToLower(cul), cul)) + '°' + ("\r\n" + "Alt" + ": " + (
 								(Equals("N3".ToLower(cul)[0], 'd') ? ((int) double.Parse(var__main_read_d, NumberStyles.Any, cul)).ToString(("N3").ToLower(cul), cul) : (double.Parse(var__main_read_d, NumberStyles.Any, cul)).ToString(("N3").ToLower(cul), cul)) + '°' + ""))));
-						BsonSelector_1 = true;
+						matched = true;
 					}
-					else if(BsonSelector_2 == "r" || BsonSelector_2 == "b") {
+					else if(command == "r" || command == "b") {
 						var__main_sresponse = "Slewed to" + "\r\n" + var__main_lastobject;
-						BsonSelector_1 = true;
+						matched = true;
 					}
-					else if(BsonSelector_2 == "s") {
+					else if(command == "s") {
 						var__main_sresponse = "Scope synchronized on" + "\r\n" + var__main_lastobject;
-						BsonSelector_1 = true;
+						matched = true;
 					}
-					if((BsonSelector_1 || BsonSelector_2 != "")) break;
-					BsonSelector_2 = "0";
+					if((matched || command != "")) break;
+					command = "0";
 				}
 				__main_displayhc(var__main_sresponse);
 				var__main_lastcmd = "";
@@ -318,9 +318,9 @@ namespace Dbasic {
 				return "";
 			}
 			catch (Exception ex) {
-				if (Err_Local > 0) {
+				if (step > 0) {
 					lastError = ex;
-					err__main_readscopeport = Err_Local;
+					err__main_readscopeport = step;
 					localVars = new string[18] {var__main_trigasimtext2,var__main_trigasimtext3,var__main_trigbtimtext3,var__main_degsec3,var__main_degminr2,var__main_degsec2,var__main_trigatimtext2,var__main_degminr,var__main_degmind,var__main_degsecr,var__main_trigbtimtext2,var__main_degminr3,var__main_degsecr2,var__main_degsecr3,var__main_degmind2,var__main_degmind3,var__main_trigatimtext3,var__main_degsec};
 					return __main_readscopeport(var__main_zret);
 				}
