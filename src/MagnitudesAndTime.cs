@@ -11,10 +11,6 @@ namespace Dbasic
 
 public partial class b4p
 {
-private static double EV(string var__main_v)
-{
-return var__main_v == "" ? 0d : double.Parse(var__main_v, cul);
-}
 private string __main_magnitudes(string var__main_p )
 {
 try
@@ -23,56 +19,56 @@ string var__main_delta = "";
 string var__main_delta2 = "";
 string var__main_delta3 = "";
 string var__main_phi = "";
-var__main_delta = ((EV(var__main_ph)*EV(var__main_rad))).ToString(cul);
-var__main_delta2 = ((EV(var__main_delta)*EV(var__main_delta))).ToString(cul);
-var__main_delta3 = ((EV(var__main_delta)*EV(var__main_delta)*EV(var__main_delta))).ToString(cul);
-var__main_phi = ((180-EV(var__main_delta))).ToString(cul);
-var__main_phi = ((EV(var__main_phi)*EV(var__main_phi)*EV(var__main_phi)*EV(var__main_phi))).ToString(cul);
+var__main_delta = ((parseOrZero(var__main_ph)*parseOrZero(var__main_rad))).ToString(cul);
+var__main_delta2 = ((parseOrZero(var__main_delta)*parseOrZero(var__main_delta))).ToString(cul);
+var__main_delta3 = ((parseOrZero(var__main_delta)*parseOrZero(var__main_delta)*parseOrZero(var__main_delta))).ToString(cul);
+var__main_phi = ((180-parseOrZero(var__main_delta))).ToString(cul);
+var__main_phi = ((parseOrZero(var__main_phi)*parseOrZero(var__main_phi)*parseOrZero(var__main_phi)*parseOrZero(var__main_phi))).ToString(cul);
 for (;;) {
 if (var__main_p == "1")
 {
-var__main_mv = (-26.74+5*Math.Log10((EV(var__main_re)*EV(var__main_re)))).ToString(cul);
+var__main_mv = (-26.74+5*Math.Log10((parseOrZero(var__main_re)*parseOrZero(var__main_re)))).ToString(cul);
 break;
 }
 if (var__main_p == "2")
 {
-var__main_mv = (-0.42+(5*Math.Log10((EV(var__main_r_p)*EV(var__main_re))))+0.0380*EV(var__main_delta)-0.000273*EV(var__main_delta2)+2.0*Math.Pow(10,-6)*EV(var__main_delta3)).ToString(cul);
+var__main_mv = (-0.42+(5*Math.Log10((parseOrZero(var__main_r_p)*parseOrZero(var__main_re))))+0.0380*parseOrZero(var__main_delta)-0.000273*parseOrZero(var__main_delta2)+2.0*Math.Pow(10,-6)*parseOrZero(var__main_delta3)).ToString(cul);
 break;
 }
 if (var__main_p == "3")
 {
-var__main_mv = (-4.4+(5*Math.Log10((EV(var__main_r_p)*EV(var__main_re))))+0.0009*EV(var__main_delta)+0.000239*EV(var__main_delta2)-6.5*Math.Pow(10,-7)*EV(var__main_delta3)).ToString(cul);
+var__main_mv = (-4.4+(5*Math.Log10((parseOrZero(var__main_r_p)*parseOrZero(var__main_re))))+0.0009*parseOrZero(var__main_delta)+0.000239*parseOrZero(var__main_delta2)-6.5*Math.Pow(10,-7)*parseOrZero(var__main_delta3)).ToString(cul);
 break;
 }
 if (var__main_p == "4")
 {
-var__main_mv = (-1.52+(5*Math.Log10((EV(var__main_r_p)*EV(var__main_re))))+0.0160*EV(var__main_delta)).ToString(cul);
+var__main_mv = (-1.52+(5*Math.Log10((parseOrZero(var__main_r_p)*parseOrZero(var__main_re))))+0.0160*parseOrZero(var__main_delta)).ToString(cul);
 break;
 }
 if (var__main_p == "5")
 {
-var__main_mv = (-9.4+(5*Math.Log10((EV(var__main_r_p)*EV(var__main_re))))+0.0050*EV(var__main_delta)).ToString(cul);
+var__main_mv = (-9.4+(5*Math.Log10((parseOrZero(var__main_r_p)*parseOrZero(var__main_re))))+0.0050*parseOrZero(var__main_delta)).ToString(cul);
 break;
 }
 if (var__main_p == "6")
 {
-var__main_mv = (-8.88+(5*Math.Log10((EV(var__main_r_p)*EV(var__main_re))))+0.0440*EV(var__main_delta)).ToString(cul);
-var__main_mv = ((EV(var__main_mv)-0.8)).ToString(cul);
+var__main_mv = (-8.88+(5*Math.Log10((parseOrZero(var__main_r_p)*parseOrZero(var__main_re))))+0.0440*parseOrZero(var__main_delta)).ToString(cul);
+var__main_mv = ((parseOrZero(var__main_mv)-0.8)).ToString(cul);
 break;
 }
 if (var__main_p == "7")
 {
-var__main_mv = (-7.19+(5*Math.Log10((EV(var__main_r_p)*EV(var__main_re))))).ToString(cul);
+var__main_mv = (-7.19+(5*Math.Log10((parseOrZero(var__main_r_p)*parseOrZero(var__main_re))))).ToString(cul);
 break;
 }
 if (var__main_p == "8")
 {
-var__main_mv = (-6.87+(5*Math.Log10((EV(var__main_r_p)*EV(var__main_re))))).ToString(cul);
+var__main_mv = (-6.87+(5*Math.Log10((parseOrZero(var__main_r_p)*parseOrZero(var__main_re))))).ToString(cul);
 break;
 }
 if (var__main_p == "9")
 {
-var__main_mv = (-12.73+0.026*Math.Abs(180-EV(var__main_delta))+4*Math.Pow(10,-9)*EV(var__main_phi)).ToString(cul);
+var__main_mv = (-12.73+0.026*Math.Abs(180-parseOrZero(var__main_delta))+4*Math.Pow(10,-9)*parseOrZero(var__main_phi)).ToString(cul);
 break;
 }
 break;
@@ -106,7 +102,7 @@ __main_tblobj.dataTable.DefaultView.Sort = (__main_tblobj.TableStyles[0].GridCol
 if (LCompareEqual(var__main_sorted,"1")) {
 __main_tblobj.dataTable.DefaultView.Sort = (__main_tblobj.TableStyles[0].GridColumnStyles[__main_tblobj.CurrentCell.ColumnNumber] as DataGridColumnStyle).MappingName+" DESC";
 }
-var__main_sorted = ((EV(var__main_sorted)+1)).ToString(cul);
+var__main_sorted = ((parseOrZero(var__main_sorted)+1)).ToString(cul);
 if (LCompareEqual(var__main_sorted,"2")) {
 var__main_sorted = "0";
 }
@@ -207,13 +203,13 @@ var__main_x = (-242).ToString(cul);
 var__main_y = (-5).ToString(cul);
 }
 var__main_pos = __main_imgpolchart.Left.ToString(cul);
-var__main_step = ((EV(var__main_y)));
-var__main_end = ((EV(var__main_x)));
-var__main_current = ((EV(var__main_pos)));
+var__main_step = ((parseOrZero(var__main_y)));
+var__main_end = ((parseOrZero(var__main_x)));
+var__main_current = ((parseOrZero(var__main_pos)));
 while ((var__main_step > 0.0 ? var__main_current <= var__main_end : var__main_current >= var__main_end)) {
-__main_imgpolchart.Left = (int)(((EV(var__main_pos))));
+__main_imgpolchart.Left = (int)(((parseOrZero(var__main_pos))));
 Application.DoEvents();
-var__main_current = ((EV(var__main_pos))+var__main_step);var__main_pos = var__main_current.ToString(cul);
+var__main_current = ((parseOrZero(var__main_pos))+var__main_step);var__main_pos = var__main_current.ToString(cul);
 }
 return "";
 }
@@ -230,15 +226,15 @@ string var__main_decm = "";
 string var__main_decs = "";
 try
 {
-double var__main_hoursvalue = ((EV(var__main_x))*EV(var__main_rad)/15);
+double var__main_hoursvalue = ((parseOrZero(var__main_x))*parseOrZero(var__main_rad)/15);
 var__main_dec = var__main_hoursvalue.ToString(cul);
-double var__main_wholehours = ((Math.Floor(((EV(var__main_dec))))));
+double var__main_wholehours = ((Math.Floor(((parseOrZero(var__main_dec))))));
 var__main_sh = var__main_wholehours.ToString(cul);
-double var__main_minutesvalue = (((((EV(var__main_dec))-(EV(var__main_sh))))*60));
+double var__main_minutesvalue = (((((parseOrZero(var__main_dec))-(parseOrZero(var__main_sh))))*60));
 var__main_decm = var__main_minutesvalue.ToString(cul);
-double var__main_secondsvalue = ((((EV(var__main_decm))-Math.Floor(((EV(var__main_decm)))))*60));
+double var__main_secondsvalue = ((((parseOrZero(var__main_decm))-Math.Floor(((parseOrZero(var__main_decm)))))*60));
 var__main_decs = var__main_secondsvalue.ToString(cul);
-return ("Sidereal Time\r\n"+((int)EV(var__main_sh)).ToString("D2".ToLower(cul),cul)+":"+((int)EV(var__main_decm)).ToString("D2".ToLower(cul),cul)+":"+((int)EV(var__main_decs)).ToString("D2".ToLower(cul),cul));
+return ("Sidereal Time\r\n"+((int)parseOrZero(var__main_sh)).ToString("D2".ToLower(cul),cul)+":"+((int)parseOrZero(var__main_decm)).ToString("D2".ToLower(cul),cul)+":"+((int)parseOrZero(var__main_decs)).ToString("D2".ToLower(cul),cul));
 }
 catch (Exception __ee) {
 ShowError(__ee,"__main_radian2time");
@@ -264,7 +260,7 @@ var__main_yn = ((int)(MessageBox.Show("Sure to delete "+__main_loctxtname.Text+"
 if (LCompareEqual(var__main_yn,"2")) {
 return "";
 }
-__main_tblloc.dataTable.DefaultView[(int)(EV(var__main_currow))].Delete();
+__main_tblloc.dataTable.DefaultView[(int)(parseOrZero(var__main_currow))].Delete();
 __main_tblloc.dataTable.AcceptChanges();
 __main_locbuttprev_click();
 return "";
@@ -306,15 +302,15 @@ string var__main_decm = "";
 string var__main_decs = "";
 try
 {
-double var__main_hoursvalue = ((EV(var__main_x))*EV(var__main_rad)/15);
+double var__main_hoursvalue = ((parseOrZero(var__main_x))*parseOrZero(var__main_rad)/15);
 var__main_dec = var__main_hoursvalue.ToString(cul);
-double var__main_wholehours = ((Math.Floor(((EV(var__main_dec))))));
+double var__main_wholehours = ((Math.Floor(((parseOrZero(var__main_dec))))));
 var__main_sh = var__main_wholehours.ToString(cul);
-double var__main_minutesvalue = (((((EV(var__main_dec))-(EV(var__main_sh))))*60));
+double var__main_minutesvalue = (((((parseOrZero(var__main_dec))-(parseOrZero(var__main_sh))))*60));
 var__main_decm = var__main_minutesvalue.ToString(cul);
-double var__main_secondsvalue = ((((EV(var__main_decm))-Math.Floor(((EV(var__main_decm)))))*60));
+double var__main_secondsvalue = ((((parseOrZero(var__main_decm))-Math.Floor(((parseOrZero(var__main_decm)))))*60));
 var__main_decs = var__main_secondsvalue.ToString(cul);
-return (((int)EV(var__main_sh)).ToString("D2".ToLower(cul),cul)+":"+((int)EV(var__main_decm)).ToString("D2".ToLower(cul),cul)+":"+((int)EV(var__main_decs)).ToString("D2".ToLower(cul),cul));
+return (((int)parseOrZero(var__main_sh)).ToString("D2".ToLower(cul),cul)+":"+((int)parseOrZero(var__main_decm)).ToString("D2".ToLower(cul),cul)+":"+((int)parseOrZero(var__main_decs)).ToString("D2".ToLower(cul),cul));
 }
 catch (Exception __ee) {
 ShowError(__ee,"__main_degreetime");
@@ -327,7 +323,7 @@ int var__main_errstate = 0;
 try {
 if (err__main_cmbgpsport_selectionchanged > 0 && err__main_cmbgpsport_selectionchanged == 1) {err__main_cmbgpsport_selectionchanged = 0;}
 else {
-var__main_errstate = 1;__main_serial1.CommPort = (int)((EV(var__main_index)+1));
+var__main_errstate = 1;__main_serial1.CommPort = (int)((parseOrZero(var__main_index)+1));
 return "";
 }
 return "";
@@ -344,9 +340,9 @@ private string __main_nextgrstransit(string var__main_c)
 string var__main_ht = "";
 try
 {
-var__main_ht = __main_ang(((EV(var__main_grs))-(EV(var__main_c))).ToString(cul));
-var__main_ht = ((Math.Abs(((EV(var__main_ht))))*0.413538021)).ToString(cul);
-return __main_hours2hhmm(((EV(var__main_ht))/15).ToString(cul));
+var__main_ht = __main_ang(((parseOrZero(var__main_grs))-(parseOrZero(var__main_c))).ToString(cul));
+var__main_ht = ((Math.Abs(((parseOrZero(var__main_ht))))*0.413538021)).ToString(cul);
+return __main_hours2hhmm(((parseOrZero(var__main_ht))/15).ToString(cul));
 }
 catch (Exception __ee) {
 ShowError(__ee,"__main_nextgrstransit");
@@ -360,15 +356,15 @@ string var__main_d = "";
 string var__main_daynumber = "";
 try
 {
-var__main_th = __main_ang((((DateTime.Now.Hour-((EV(var__main_zt))+(EV(var__main_sv))))+DateTime.Now.Minute/60d+DateTime.Now.Second/3600d)*15).ToString(cul));
-var__main_jd = ((DateTime.Now.Ticks/8.64e+11+1721425.5-((EV(var__main_zt))+(EV(var__main_sv)))/24)).ToString(cul);
-var__main_t = ((EV(var__main_jd)-2451545.0+0.00074074)/36525).ToString(cul);
-var__main_daynumber = ((Math.Floor((((EV(var__main_jd))-0.5)))+0.5)).ToString(cul);
-var__main_d = ((EV(var__main_daynumber)-2451545.0)/36525).ToString(cul);
-var__main_ep = ((23.4392911-0.0130041*EV(var__main_t)-1.63888*Math.Pow(10,-7)*EV(var__main_t)*EV(var__main_t)+5.03611*Math.Pow(10,-7)*EV(var__main_t)*EV(var__main_t)*EV(var__main_t))/EV(var__main_rad)).ToString(cul);
-var__main_sl = (100.46061837+36000.770053608*EV(var__main_d)+0.000387933*EV(var__main_d)*EV(var__main_d)-EV(var__main_d)*EV(var__main_d)*EV(var__main_d)/38710000).ToString(cul);
-var__main_sl = __main_ang(((EV(var__main_sl))+(EV(var__main_th))*1.00273790935).ToString(cul));
-var__main_sl = __main_pai(((EV(var__main_sl))/EV(var__main_rad)+EV(var__main_gl)).ToString(cul));
+var__main_th = __main_ang((((DateTime.Now.Hour-((parseOrZero(var__main_zt))+(parseOrZero(var__main_sv))))+DateTime.Now.Minute/60d+DateTime.Now.Second/3600d)*15).ToString(cul));
+var__main_jd = ((DateTime.Now.Ticks/8.64e+11+1721425.5-((parseOrZero(var__main_zt))+(parseOrZero(var__main_sv)))/24)).ToString(cul);
+var__main_t = ((parseOrZero(var__main_jd)-2451545.0+0.00074074)/36525).ToString(cul);
+var__main_daynumber = ((Math.Floor((((parseOrZero(var__main_jd))-0.5)))+0.5)).ToString(cul);
+var__main_d = ((parseOrZero(var__main_daynumber)-2451545.0)/36525).ToString(cul);
+var__main_ep = ((23.4392911-0.0130041*parseOrZero(var__main_t)-1.63888*Math.Pow(10,-7)*parseOrZero(var__main_t)*parseOrZero(var__main_t)+5.03611*Math.Pow(10,-7)*parseOrZero(var__main_t)*parseOrZero(var__main_t)*parseOrZero(var__main_t))/parseOrZero(var__main_rad)).ToString(cul);
+var__main_sl = (100.46061837+36000.770053608*parseOrZero(var__main_d)+0.000387933*parseOrZero(var__main_d)*parseOrZero(var__main_d)-parseOrZero(var__main_d)*parseOrZero(var__main_d)*parseOrZero(var__main_d)/38710000).ToString(cul);
+var__main_sl = __main_ang(((parseOrZero(var__main_sl))+(parseOrZero(var__main_th))*1.00273790935).ToString(cul));
+var__main_sl = __main_pai(((parseOrZero(var__main_sl))/parseOrZero(var__main_rad)+parseOrZero(var__main_gl)).ToString(cul));
 return "";
 }
 catch (Exception __ee) {
