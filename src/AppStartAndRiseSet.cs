@@ -5,7 +5,6 @@ namespace Dbasic
 		private string __main_app_start()
 		{
 		string __main_app_start;
-		string ____IfElseCaseResult;
 		try
 		{
 		string __com = "";
@@ -163,8 +162,7 @@ namespace Dbasic
 			dateFormat = "dd/mm/yyyy".ToLower(cul).Replace("m", "M");
 			timeFormat = "HH:mm:ss".Replace("M", "m").Replace("S", "s").Replace("T", "t");
 			System.Windows.Forms.Cursor.Current = bool.Parse("false".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
-			____IfElseCaseResult = "";
-			__main_app_start = ____IfElseCaseResult;
+			__main_app_start = "";
 		}
 		catch (System.Exception __CatchException0)
 		{
@@ -174,14 +172,12 @@ namespace Dbasic
 				htStreams.Remove("_main_stream");
 			}
 			ShowError(__CatchException0, "__main_app_start");
-			____IfElseCaseResult = "";
-			__main_app_start = ____IfElseCaseResult;
+			__main_app_start = "";
 		};return __main_app_start;
 }
 private string __main_riseset(string __main_rb, string __main_de, string __main_rf, string __main_al)
 {
 string __main_riseset;
-string ____IfElseCaseResult;
 try
 {
 string __a = "";
@@ -211,14 +207,12 @@ var__main_lst = ((__e == "" ? 0 : double.Parse(__e, cul)) + (__d == "" ? 0 : dou
 var__main_lst = ((var__main_lst == "" ? 0 : double.Parse(var__main_lst, cul)) + (__b == "" ? 0 : double.Parse(__b, cul))).ToString(cul);
 var__main_lst = (((var__main_lst == "" ? 0 : double.Parse(var__main_lst, cul)) - (__c == "" ? 0 : double.Parse(__c, cul))) * 0.9972695663).ToString(cul);
 var__main_lst = __main_hrs(((var__main_lst == "" ? 0 : double.Parse(var__main_lst, cul)) + (var__main_zt == "" ? 0 : double.Parse(var__main_zt, cul)) + (var__main_sv == "" ? 0 : double.Parse(var__main_sv, cul))).ToString(cul));
-____IfElseCaseResult = "";
-__main_riseset = ____IfElseCaseResult;
+__main_riseset = "";
 }
 catch (System.Exception __CatchException0)
 {
 	ShowError(__CatchException0, "__main_riseset");
-	____IfElseCaseResult = "";
-	__main_riseset = ____IfElseCaseResult;
+	__main_riseset = "";
 };return __main_riseset;
 }
 }

@@ -216,8 +216,7 @@ namespace Dbasic {
                     }
                 }
                 result = "";
-            } catch (Exception process_exception) {
-                Exception ex = process_exception;
+            } catch (Exception ex) {
                 if (step > 0) {
                     this.lastError = ex;
                     err__main_plotmoonorbits = step;
@@ -270,8 +269,7 @@ namespace Dbasic {
                 __main_sendcommand("T" + '\0'.ToString(cul), "0");
                 __main_sendcommandp("80", "2", "16", "36", __main_numrateh.Value.ToString(cul), "0", "0", "0", "", "", "8", "0");
                 return "";
-            } catch (Exception process_exception) {
-                Exception ex = process_exception;
+            } catch (Exception ex) {
                 ShowError(ex, "__main_imgbuttright_buttondown");
                 return "";
             }
@@ -311,8 +309,7 @@ namespace Dbasic {
                     __main_labratev.Text = __main_numratev.Value.ToString(cul);
                 }
                 return "";
-            } catch (Exception process_exception) {
-                Exception ex = process_exception;
+            } catch (Exception ex) {
                 if (step > 0) {
                     this.lastError = ex;
                     err__main_hk_hardkeypressed = step;
