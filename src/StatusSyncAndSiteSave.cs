@@ -74,21 +74,21 @@ namespace Dbasic {
             }
         }
         private string __main_buttsync_click() {
-            string formattedRA = "";
-            string formattedDec = "";
+            string ra = "";
+            string dec = "";
             try {
                 if (__main_versioncheck("4.1") == "false") {
                     return "";
                 }
 
-                formattedRA = "" + Convert.ToString((int)MessageBox.Show("Sure to sync on " + this.var__main_lastobject + "? Sync can negatively affect GoTo accuracy as you move further away from the sync'd object. Sync can be deactivated only on the hand control.", " Scope Control", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1), cul);
-                if (LCompareEqual(formattedRA, "7")) {
+                ra = "" + Convert.ToString((int)MessageBox.Show("Sure to sync on " + this.var__main_lastobject + "? Sync can negatively affect GoTo accuracy as you move further away from the sync'd object. Sync can be deactivated only on the hand control.", " Scope Control", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1), cul);
+                if (LCompareEqual(ra, "7")) {
                     return "";
                 }
 
-                formattedRA = (String)(__main_tblobj.GetCell(this.__main_tblobj.TableStyles[0].GridColumnStyles[0].MappingName, (int)Convert.ToDouble(this.__main_tblobj.CurrentCell.RowNumber), true));
-                formattedDec = (String)(__main_tblobj.GetCell(this.__main_tblobj.TableStyles[0].GridColumnStyles[1].MappingName, (int)Convert.ToDouble(this.__main_tblobj.CurrentCell.RowNumber), true));
-                __main_slewtotarget((Convert.ToDouble(formattedRA == "" ? 0 : Double.Parse(formattedRA, cul)) * Convert.ToDouble(this.var__main_rad == "" ? 0 : Double.Parse(this.var__main_rad, cul))).ToString(cul), (Convert.ToDouble(formattedDec == "" ? 0 : Double.Parse(formattedDec, cul)) * Convert.ToDouble(this.var__main_rad == "" ? 0 : Double.Parse(this.var__main_rad, cul))).ToString(cul), "3");
+                ra = (String)(__main_tblobj.GetCell(this.__main_tblobj.TableStyles[0].GridColumnStyles[0].MappingName, (int)Convert.ToDouble(this.__main_tblobj.CurrentCell.RowNumber), true));
+                dec = (String)(__main_tblobj.GetCell(this.__main_tblobj.TableStyles[0].GridColumnStyles[1].MappingName, (int)Convert.ToDouble(this.__main_tblobj.CurrentCell.RowNumber), true));
+                __main_slewtotarget((Convert.ToDouble(ra == "" ? 0 : Double.Parse(ra, cul)) * Convert.ToDouble(this.var__main_rad == "" ? 0 : Double.Parse(this.var__main_rad, cul))).ToString(cul), (Convert.ToDouble(dec == "" ? 0 : Double.Parse(dec, cul)) * Convert.ToDouble(this.var__main_rad == "" ? 0 : Double.Parse(this.var__main_rad, cul))).ToString(cul), "3");
                 return "";
             } catch (System.Exception e) {
                 ShowError(e, "__main_buttsync_click");

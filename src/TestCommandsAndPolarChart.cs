@@ -13,13 +13,13 @@ namespace Dbasic
     {
         private string __main_mnupolar_click()
         {
-            Color var_dummy;
+            Color var_black;
             try
             {
                 __main_tblpol.LoadCSV("objects\\polar.csv", ',', bool.Parse("FALSE".ToLower(cul)), bool.Parse("TRUE".ToLower(cul)));
-                var_dummy = Color.FromArgb(-16777216);
-                transColor = var_dummy;
-                foreBrush.Color = var_dummy;
+                var_black = Color.FromArgb(-16777216);
+                transColor = var_black;
+                foreBrush.Color = var_black;
                 __main_frmpolar.ForeLayer = bool.Parse("TRUE".ToLower(cul));
                 var__main_flips = "0";
                 var__main_pollabel = "false";
@@ -102,7 +102,7 @@ namespace Dbasic
                     var_idd = (var_x).ToString(cul);
                 }
                 Cursor.Current = (bool.Parse("FALSE".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default);
-                (((int)(MessageBox.Show("Locations saved as KML files for Google Earth.", " Google File", (MessageBoxButtons)0, (MessageBoxIcon)64, (MessageBoxDefaultButton)0))).ToString(cul)).ToString();
+                (((int)(MessageBox.Show("Locations saved as KML files for Google Earth.", " Google File", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1))).ToString(cul)).ToString();
                 return "";
             }
             catch (Exception e)

@@ -712,10 +712,10 @@ namespace Dbasic {
 		/// column and enables the grid menu only for index "5".
 		/// </summary>
 		string __main_cmbobjgroup_selectionchanged(string var__main_index, string var__main_value) {
-			string result = "";
+			string _column = "";
 			string _f = "";
 			double _q, _c;
-			string result2;
+			string result;
 			try {
 				__main_tblobj.dataTable.Clear();
 				__main_tblobj.dataTable.AcceptChanges();
@@ -736,17 +736,16 @@ namespace Dbasic {
 				__main_tblobj.TableStyles[0].GridColumnStyles[__main_tblobj.TableStyles[0].GridColumnStyles[1].MappingName].Width = -2;
 				// The third column takes the table's width less 25 pixels.
 				__main_tblobj.TableStyles[0].GridColumnStyles[__main_tblobj.TableStyles[0].GridColumnStyles[2].MappingName].Width = (int)(((double)((System.Windows.Forms.Control)__main_tblobj).Width) - 25);
-				// result is used from here on as the text form of the column counter, starting at
-				// "3". Both _c and result step up together, and result picks the column. With 6
+				// _column is the text form of the column counter, starting at "3". Both _c and
+				// _column step up together, and _column picks the column. With 6
 				// columns, _q is 5, so columns 3, 4 and 5 get width 0. With 3 or fewer columns the
 				// loop does not run.
-				result = "3";
+				_column = "3";
 				_q = ((double)(__main_tblobj.dataTable.Columns.Count)) - 1;
-				_c = double.Parse(result, cul);
+				_c = double.Parse(_column, cul);
 				while(_c <= _q) {
-                    __main_tblobj.TableStyles[0].GridColumnStyles[__main_tblobj.TableStyles[0].GridColumnStyles[(int)(result == "" ? 0d : double.Parse(result, cul))].MappingName].Width = 0;
-					double m3 = _c = _c+1;
-                    result = (m3.ToString(cul));
+                    __main_tblobj.TableStyles[0].GridColumnStyles[__main_tblobj.TableStyles[0].GridColumnStyles[(int)(_column == "" ? 0d : double.Parse(_column, cul))].MappingName].Width = 0;
+                    _column = (_c = _c+1).ToString(cul);
 				};
 				// Moves the cursor to row 0 of the third column, found by its ordinal in the data
 				// table.
@@ -757,15 +756,13 @@ namespace Dbasic {
 				if(LCompareEqual(var__main_index, "5")) {
 					__main_mnubingrid.Enabled = bool.Parse(("true").ToLower(cul));
 				}
-				// result2 carries the return value because result served as the loop counter
-				// above.
-				result2 = "";
+				result = "";
 			}
 			catch(System.Exception __localvar__ex) {
 				ShowError(__localvar__ex, "__main_cmbobjgroup_selectionchanged");
-				result2 = "";
+				result = "";
 			}
-			return result2;
+			return result;
 		}
 	}
 }
