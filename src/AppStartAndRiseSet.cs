@@ -8,7 +8,7 @@ namespace Dbasic
 		try
 		{
 		string __com = "";
-		System.Windows.Forms.Cursor.Current = bool.Parse("true".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
+		System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 			htControls.Remove("__main_reg");
 			__main_reg = new Registry.Registry();
 			htControls.Add("__main_reg", __main_reg);
@@ -48,7 +48,7 @@ namespace Dbasic
 		CEnhancedObject.htShemotAzamim.Add(__main_bit, "__main_bit");
 		};
 			htControls.Remove("__main_hk");
-			__main_hk = new System.HardKeys((System.Windows.Forms.Form)(object)CEnhancedObject.GetControlStringOrRef("main", "frmNexstar"), bool.Parse("false".ToLower(cul)), bool.Parse("false".ToLower(cul)), bool.Parse("true".ToLower(cul)));
+			__main_hk = new System.HardKeys((System.Windows.Forms.Form)(object)CEnhancedObject.GetControlStringOrRef("main", "frmNexstar"), false, false, true);
 			htControls.Add("__main_hk", __main_hk);
 			if (!CEnhancedObject.htShemotAzamim.Contains(__main_hk))
 		{
@@ -86,11 +86,11 @@ namespace Dbasic
 			__main_locnumlondeg.Minimum = -180;
 			if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "sites.csv")).ToString(cul).ToLower(cul) == "true")
 			{
-				__main_tblloc.LoadCSV("sites.csv", ","[0], bool.Parse("false".ToLower(cul)), bool.Parse("true".ToLower(cul)));
+				__main_tblloc.LoadCSV("sites.csv", ","[0], false, true);
 			}
 			else
 			{
-				__main_tblloc.LoadCSV("firstsite.csv", ","[0], bool.Parse("false".ToLower(cul)), bool.Parse("true".ToLower(cul)));
+				__main_tblloc.LoadCSV("firstsite.csv", ","[0], false, true);
 			}
 			__main_tblloc.dataTable.DefaultView.Sort = "Column1 ASC";
 			__main_readinifile();
@@ -132,9 +132,9 @@ namespace Dbasic
 			}
 			else
 			{
-				__main_mnuscancom.Enabled = bool.Parse("false".ToLower(cul));
-				__main_mnuminimize.Enabled = bool.Parse("false".ToLower(cul));
-				__main_mnubacklight.Enabled = bool.Parse("false".ToLower(cul));
+				__main_mnuscancom.Enabled = false;
+				__main_mnuminimize.Enabled = false;
+				__main_mnubacklight.Enabled = false;
 				var__main_browser = "c:\\program files\\internet explorer\\iexplore.exe";
 			}
 			((string[])var__main_test)[0] = "Echo Test";
@@ -161,7 +161,7 @@ namespace Dbasic
 			}
 			dateFormat = "dd/mm/yyyy".ToLower(cul).Replace("m", "M");
 			timeFormat = "HH:mm:ss".Replace("M", "m").Replace("S", "s").Replace("T", "t");
-			System.Windows.Forms.Cursor.Current = bool.Parse("false".ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default;
+			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 			__main_app_start = "";
 		}
 		catch (System.Exception __CatchException0)

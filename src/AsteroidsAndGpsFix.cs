@@ -30,7 +30,7 @@ namespace Dbasic {
                 __main_notifier.Caption = "Scope Status";
                 __main_notifier.Text = str;
                 __main_notifier.InitialDuration = 60;
-                __main_notifier.Visible = Boolean.Parse("true".ToLower(cul));
+                __main_notifier.Visible = true;
                 
                 __main_hard.ShowTodayScreen();
                 rs = "";

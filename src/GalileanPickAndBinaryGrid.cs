@@ -67,7 +67,7 @@ namespace Dbasic
 										var__main_mr = (var__main_mr+" Dist: "+ParseNumber(((string[])var__main_ji)[(int)ParseNumber(var__main_md)]).ToString("N0".ToLower(cul), cul)+" km");
 									}
 									__main_labgmdata.Text = var__main_mr;
-									__main_pangmdata.Visible = bool.Parse("True".ToLower(cul));
+									__main_pangmdata.Visible = true;
 									return "";
 								}
 							}
@@ -96,7 +96,7 @@ namespace Dbasic
 									var__main_mr = (var__main_mr+" Magnitude: "+(("N2".ToLower(cul)[0] != 'd') ? ParseNumber(var__main_mv).ToString("N2".ToLower(cul), cul) : ((int)ParseNumber(var__main_mv)).ToString("N2".ToLower(cul), cul))+"\r\n");
 									var__main_mr = var__main_mr+" Light time: "+__main_degreetime((ParseNumber(var__main_re)/173.14463348442*ParseNumber(var__main_pi2)).ToString(cul));
 									__main_labgmdata.Text = var__main_mr;
-									__main_pangmdata.Visible = bool.Parse("True".ToLower(cul));
+									__main_pangmdata.Visible = true;
 								}
 							}
 						}
@@ -215,8 +215,8 @@ namespace Dbasic
 				}
 				var__main_slewspiral = "1";
 				__main_sendcommand("T"+(char)0, "1");
-				__main_buttspiralstop.Visible = bool.Parse("True".ToLower(cul));
-				__main_mnumenu.Enabled = bool.Parse("False".ToLower(cul));
+				__main_buttspiralstop.Visible = true;
+				__main_mnumenu.Enabled = false;
 				Application.DoEvents();
 				__main_spiral();
 				return "";
@@ -245,7 +245,7 @@ namespace Dbasic
 				{
 					__main_cmbobjgroup.SelectedIndex = 7;
 				}
-				__main_tblobj.ColumnHeadersVisible = bool.Parse("False".ToLower(cul));
+				__main_tblobj.ColumnHeadersVisible = false;
 				var__main_firstshow = "1";
 				return "";
 			}
@@ -282,9 +282,9 @@ namespace Dbasic
 				var__main_sy = "140";
 				var__main_endx = (ParseNumber(var__main_sx) + (Math.Sin(ParseNumber(var__main_posangle)/ParseNumber(var__main_rad))*77)).ToString(cul);
 				var__main_endy = (ParseNumber(var__main_sy) + (Math.Cos(ParseNumber(var__main_posangle)/ParseNumber(var__main_rad))*77)).ToString(cul);
-				__main_frmbinary.line(__main_frmbinary.graphics, (int)ParseNumber(var__main_sx),(int)ParseNumber(var__main_sy),(int)ParseNumber(var__main_endx),(int)ParseNumber(var__main_endy), Color.FromArgb(-3750970), bool.Parse("False".ToLower(cul)), bool.Parse("False".ToLower(cul)));
-				__main_frmbinary.circle(__main_frmbinary.graphics, (int)ParseNumber(var__main_sx),(int)ParseNumber(var__main_sy), 6, Color.FromArgb(-256), bool.Parse("True".ToLower(cul)));
-				__main_frmbinary.circle(__main_frmbinary.graphics, (int)ParseNumber(var__main_endx),(int)ParseNumber(var__main_endy), 4, Color.FromArgb(-1), bool.Parse("True".ToLower(cul)));
+				__main_frmbinary.line(__main_frmbinary.graphics, (int)ParseNumber(var__main_sx),(int)ParseNumber(var__main_sy),(int)ParseNumber(var__main_endx),(int)ParseNumber(var__main_endy), Color.FromArgb(-3750970), false, false);
+				__main_frmbinary.circle(__main_frmbinary.graphics, (int)ParseNumber(var__main_sx),(int)ParseNumber(var__main_sy), 6, Color.FromArgb(-256), true);
+				__main_frmbinary.circle(__main_frmbinary.graphics, (int)ParseNumber(var__main_endx),(int)ParseNumber(var__main_endy), 4, Color.FromArgb(-1), true);
 				__main_frmbinary.drawString(__main_frmbinary.graphics, (string)__main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[2].MappingName, __main_tblobj.CurrentCell.RowNumber, true), 9, 5,5,400,400,Color.FromArgb(-1));
 				__main_frmbinary.drawString(__main_frmbinary.graphics, "Pos: "+var__main_posangle+'°'.ToString(cul), 9, 165,5,400,400,Color.FromArgb(-1));
 				__main_frmbinary.drawString(__main_frmbinary.graphics, "Sep: "+var__main_separation+'"'.ToString(cul), 9, 165,18,400,400,Color.FromArgb(-1));
@@ -310,11 +310,11 @@ namespace Dbasic
 		{
 			try
 			{
-				__main_buttgmbin.Enabled = bool.Parse("False".ToLower(cul));
-				__main_buttgmref.Enabled = bool.Parse("False".ToLower(cul));
-				__main_buttgmcas.Enabled = bool.Parse("False".ToLower(cul));
-				__main_buttgmnew.Enabled = bool.Parse("False".ToLower(cul));
-				__main_buttgmtilt.Enabled = bool.Parse("False".ToLower(cul));
+				__main_buttgmbin.Enabled = false;
+				__main_buttgmref.Enabled = false;
+				__main_buttgmcas.Enabled = false;
+				__main_buttgmnew.Enabled = false;
+				__main_buttgmtilt.Enabled = false;
 				var__main_orbit = "true";
 				__main_plotmoonorbits(var__main_x0, var__main_y0);
 				return "";
@@ -326,7 +326,7 @@ namespace Dbasic
 		{
 			try
 			{
-				__main_notifier.Visible = bool.Parse("False".ToLower(cul));
+				__main_notifier.Visible = false;
 				__main_frmnexstar.show();
 				return "";
 			}

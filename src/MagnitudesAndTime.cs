@@ -84,7 +84,7 @@ private string __main_imggmdata_click()
 {
 try
 {
-__main_pangmdata.Visible = Boolean.Parse("false".ToLower(cul));
+__main_pangmdata.Visible = false;
 return "";
 }
 catch (Exception __ee) {
@@ -158,8 +158,8 @@ if (LCompareEqual(var__main_slewdir,"R")) {
 __main_sendcommandp("80","2","16","36","0","0","0","0","","","8","0");
 }
 __main_sendcommand("T"+((char)(double)__main_cmbtrackmode.SelectedIndex).ToString(),"1");
-__main_buttspiralstop.Visible = Boolean.Parse("false".ToLower(cul));
-__main_mnumenu.Enabled = Boolean.Parse("true".ToLower(cul));
+__main_buttspiralstop.Visible = false;
+__main_mnumenu.Enabled = true;
 return "";
 }
 catch (Exception __ee) {

@@ -180,8 +180,8 @@ namespace Dbasic {
                 }
                 info = info + (maxElevation == "" ? 0 : double.Parse(maxElevation, cul)).ToString("N1", cul) + '°'.ToString();
                 __main_txtobjinfo.Text = info;
-                __main_txtobjinfo.Visible = (Boolean) (Boolean.Parse("true".ToLower(cul)));
-                __main_mnumenu.Enabled = (Boolean) (Boolean.Parse("false".ToLower(cul)));
+                __main_txtobjinfo.Visible = true;
+                __main_mnumenu.Enabled = false;
                 _result = "";
             } catch (Exception _exception) {
                 ShowError(_exception, "__main_buttobjinfo_click");

@@ -44,14 +44,14 @@ namespace Dbasic {
 			string I="";
 			string B="";
 			try {
-				Cursor.Current = "true".ToLower(cul)=="true" ? Cursors.WaitCursor : Cursors.Default;
+				Cursor.Current = Cursors.WaitCursor;
 				
 				__main_juliandate();
 				__main_sunposition();
 				__main_moonposition();
 				htStreams.Add("_main_p1", new CStreamRandom(Path.Combine(b4pdir, "images\\moon.dat"), FileMode.OpenOrCreate, FileAccess.ReadWrite));
 				htControls.Remove("__main_bin");
-				__main_bin = new BinaryFile.BinaryFile((Stream) htStreams["_main_p1"], "true".ToLower(cul)=="true");
+				__main_bin = new BinaryFile.BinaryFile((Stream) htStreams["_main_p1"], true);
 				htControls.Add("__main_bin", __main_bin);
 				if(!CEnhancedObject.htShemotAzamim.Contains(__main_bin))
 					CEnhancedObject.htShemotAzamim.Add(__main_bin, "__main_bin");
@@ -99,7 +99,7 @@ namespace Dbasic {
 				
 				__main_frmmoon.show();
 				
-				Cursor.Current = "false".ToLower(cul)=="true" ? Cursors.WaitCursor : Cursors.Default;
+				Cursor.Current = Cursors.Default;
 				
 				return "";
 			}

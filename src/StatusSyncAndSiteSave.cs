@@ -13,11 +13,11 @@ namespace Dbasic {
     public partial class b4p {
         private string __main_buttgmedge_click() {
             try {
-                this.__main_buttgmbin.Enabled = System.Boolean.Parse("true".ToLower(cul));
-                this.__main_buttgmref.Enabled = System.Boolean.Parse("true".ToLower(cul));
-                this.__main_buttgmcas.Enabled = System.Boolean.Parse("true".ToLower(cul));
-                this.__main_buttgmnew.Enabled = System.Boolean.Parse("true".ToLower(cul));
-                this.__main_buttgmtilt.Enabled = System.Boolean.Parse("true".ToLower(cul));
+                this.__main_buttgmbin.Enabled = true;
+                this.__main_buttgmref.Enabled = true;
+                this.__main_buttgmcas.Enabled = true;
+                this.__main_buttgmnew.Enabled = true;
+                this.__main_buttgmtilt.Enabled = true;
                 this.var__main_orbit = "false";
                 __main_plotmoonorbits(this.var__main_x0, this.var__main_y0);
                 return "";
@@ -29,7 +29,7 @@ namespace Dbasic {
         private string __main_frmnexstar_close() {
             try {
                 if ((String)this.__main_pantest.Visible.ToString(cul).ToLower(cul) == (String)("true")) {
-                    this.__main_pantest.Visible = System.Boolean.Parse("false".ToLower(cul));
+                    this.__main_pantest.Visible = false;
                     this.__main_frmnexstar.cancelClose = true;
                     return "";
                 }
@@ -106,13 +106,13 @@ namespace Dbasic {
                     this.__main_serial1.PortOpen = System.Boolean.Parse((this.__main_serial1.PortOpen.ToString(cul).ToLower(cul) != (String)("true"))
                     .ToString(cul).ToLower(cul).ToLower(cul));
                     if ((String)this.__main_serial1.PortOpen.ToString(cul).ToLower(cul) == (String)("false")) {
-                        this.__main_timer1.Enabled = System.Boolean.Parse("false".ToLower(cul));
+                        this.__main_timer1.Enabled = false;
                         this.__main_locbuttsat.MyBitmap = this.Other.GetBitmapFromString("ant-off.gif");
-                        this.__main_locbuttsat.Visible = System.Boolean.Parse("false".ToLower(cul));
+                        this.__main_locbuttsat.Visible = false;
                     }
                     else {
-                        this.__main_locbuttsat.Visible = System.Boolean.Parse("true".ToLower(cul));
-                        this.__main_timer1.Enabled = System.Boolean.Parse("true".ToLower(cul));
+                        this.__main_locbuttsat.Visible = true;
+                        this.__main_timer1.Enabled = true;
                     }
 
                     this.__main_cmbgpsrate.Enabled = System.Boolean.Parse((this.__main_serial1.PortOpen.ToString(cul).ToLower(cul) != (String)("true"))
@@ -181,7 +181,7 @@ namespace Dbasic {
                     __main_tblloc.SetCell("Column1", (int)(this.var__main_currow == "" ? 0 : Double.Parse(this.var__main_currow, cul)), this.__main_loctxtname.Text);
                     this.var__main_currow = Convert.ToString(__main_tblloc.dataTable.DefaultView.Find(this.__main_loctxtname.Text), cul);
                 }
-                __main_tblloc.SaveCSV("sites.csv", ","[0], System.Boolean.Parse("false".ToLower(cul)));
+                __main_tblloc.SaveCSV("sites.csv", ","[0], false);
                 Convert.ToString((int)MessageBox.Show("All observation sites saved.", " Observation Sites", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1), cul);
                 return "";
             } catch (System.Exception e) {

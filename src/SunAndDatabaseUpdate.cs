@@ -213,15 +213,15 @@ namespace Dbasic
 				String result = "";
 				result = ((int) System.Windows.Forms.MessageBox.Show("Sure to close PNSC?", " Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul);
 				if (LCompareEqual(result, "7")) {
-					__main_frmnexstar.cancelClose =  bool.Parse("true")  ;
+					__main_frmnexstar.cancelClose = true;
 					return "";
 				}
-				System.Windows.Forms.Cursor.Current =  bool.Parse("true".ToLower(cul))  ? System.Windows.Forms.Cursors.WaitCursor:System.Windows.Forms.Cursors.Default;
+				System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 				if ( __main_serial1.PortOpen.ToString(cul).ToLower(cul)=="true" ) {
-					__main_serial1.PortOpen = bool.Parse( "false".ToLower(cul) ) ;
+					__main_serial1.PortOpen = false;
 				}
 				if ( __main_serial2.PortOpen.ToString(cul).ToLower(cul)=="true" ) {
-					__main_serial2.PortOpen = bool.Parse( "false".ToLower(cul) ) ;
+					__main_serial2.PortOpen = false;
 				}
 				__main_saveinifile();
 				__main_registerpath();
@@ -229,7 +229,7 @@ namespace Dbasic
 					__main_hard.BackLightNormal();
 					__main_hard.GCCollect();
 				}
-				System.Windows.Forms.Cursor.Current =  bool.Parse("false".ToLower(cul))  ? System.Windows.Forms.Cursors.WaitCursor:System.Windows.Forms.Cursors.Default;
+				System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 				result = "";
 				return result;
 			}

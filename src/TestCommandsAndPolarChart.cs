@@ -16,11 +16,11 @@ namespace Dbasic
             Color var_black;
             try
             {
-                __main_tblpol.LoadCSV("objects\\polar.csv", ',', bool.Parse("FALSE".ToLower(cul)), bool.Parse("TRUE".ToLower(cul)));
+                __main_tblpol.LoadCSV("objects\\polar.csv", ',', false, true);
                 var_black = Color.FromArgb(-16777216);
                 transColor = var_black;
                 foreBrush.Color = var_black;
-                __main_frmpolar.ForeLayer = bool.Parse("TRUE".ToLower(cul));
+                __main_frmpolar.ForeLayer = true;
                 var__main_flips = "0";
                 var__main_pollabel = "false";
                 ((string[,])var__main_flipstext)[0, 0] = "normal view";
@@ -81,7 +81,7 @@ namespace Dbasic
             double var_x;
             try
             {
-                Cursor.Current = (bool.Parse("TRUE".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default);
+                Cursor.Current = Cursors.WaitCursor;
                 var_idd = "0";
                 var_max = __main_tblloc.dataTable.DefaultView.Count - 1;
                 var_x = double.Parse(var_idd, cul);
@@ -101,7 +101,7 @@ namespace Dbasic
                     var_x = double.Parse((var_x + 1).ToString(), cul);
                     var_idd = (var_x).ToString(cul);
                 }
-                Cursor.Current = (bool.Parse("FALSE".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default);
+                Cursor.Current = Cursors.Default;
                 (((int)(MessageBox.Show("Locations saved as KML files for Google Earth.", " Google File", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1))).ToString(cul)).ToString();
                 return "";
             }

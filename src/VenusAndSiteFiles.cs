@@ -77,9 +77,9 @@ try
 {
 var__main_lastobject  = (string) ( __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[2].MappingName, (int) ( (var__main_row==""?0:double.Parse (var__main_row, cul))), true)
 );
-__main_mnugalilean.Enabled = bool.Parse ("false".ToLower(cul));
+__main_mnugalilean.Enabled = false;
 if (LCompareEqual(var__main_lastobject, "Jupiter")){
-	__main_mnugalilean.Enabled = bool.Parse ("true".ToLower(cul));
+	__main_mnugalilean.Enabled = true;
 }
 __main_labobj.Text  = "> " + var__main_lastobject;
 var__main_res = false;
@@ -377,8 +377,8 @@ try
 
 {
 __main_frmnexstar.drawImage(__main_frmnexstar.graphics, this.Other.GetBitmapFromString("images\\"+"hctop.gif"), 0, -15, 240, 115);
-__main_serial2.PortOpen = bool.Parse ("false".ToLower(cul));
-__main_cmbscopeport.Enabled  = bool.Parse ("true".ToLower(cul));
+__main_serial2.PortOpen = false;
+__main_cmbscopeport.Enabled  = true;
 
 return ""; 
 

@@ -13,16 +13,16 @@ namespace Dbasic
             {
                 if (__main_serial2.PortOpen.ToString(cul).ToLower(cul) == "true")
                 {
-                    System.Windows.Forms.Cursor.Current = bool.Parse("true".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+                    System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                     __main_displayhc("Under repair...");
                     var__main_dum = __main_serial2.InputString();
-                    __main_serial2.PortOpen = bool.Parse("false".ToLower(cul));
-                    __main_frmnexstar.Enabled = bool.Parse("false".ToLower(cul));
+                    __main_serial2.PortOpen = false;
+                    __main_frmnexstar.Enabled = false;
                     __main_delay("5000");
-                    __main_serial2.PortOpen = bool.Parse("true".ToLower(cul));
+                    __main_serial2.PortOpen = true;
                     var__main_dum = __main_serial2.InputString();
-                    __main_frmnexstar.Enabled = bool.Parse("true".ToLower(cul));
-                    System.Windows.Forms.Cursor.Current = bool.Parse("false".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+                    __main_frmnexstar.Enabled = true;
+                    System.Windows.Forms.Cursor.Current = Cursors.Default;
                     __main_displayhc("Repair completed.\r\nTry again.");
                 }
                 else
@@ -243,7 +243,7 @@ namespace Dbasic
             string var_strst = "";
             try
             {
-                System.Windows.Forms.Cursor.Current = bool.Parse("true".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+                System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 __main_juliandate();
                 __main_sunposition();
                 __main_azimuth(var__main_raz, var__main_dez);
@@ -304,7 +304,7 @@ namespace Dbasic
                     var_strsup = var_strsup + "Neptune: " + (Math.Round((var__main_ho == "" ? 0 : double.Parse(var__main_ho, cul)) * (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul)), 1)).ToString(cul) + '°'.ToString(cul) + "\r\n";
                 }
                 var_strsup = var_strsup + "\r\nSunrise: " + __main_hours2hhmm(var_strrt) + "\r\nSunset: " + __main_hours2hhmm(var_strst);
-                System.Windows.Forms.Cursor.Current = bool.Parse("false".ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+                System.Windows.Forms.Cursor.Current = Cursors.Default;
                 MessageBox.Show(var_strsup, " What's up in the Sky?", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1).ToString(cul);
                 functionReturnValue = "";
             }

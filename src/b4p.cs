@@ -659,12 +659,11 @@ namespace Dbasic {
 				if(LCompareEqual(_rdr, "7")) {
 					return "";
 				}
-				// bool.Parse("true") yields true, so the wait cursor is shown. If the update
-				// throws, the reset line is skipped, but ShowError sets the cursor back to default
-				// itself.
-				Cursor.Current = bool.Parse(("true").ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+				// The wait cursor is shown. If the update throws, the reset line is skipped, but
+				// ShowError sets the cursor back to default itself.
+				Cursor.Current = Cursors.WaitCursor;
 				__main_updateobjects();
-				Cursor.Current = bool.Parse(("false").ToLower(cul)) ? Cursors.WaitCursor : Cursors.Default;
+				Cursor.Current = Cursors.Default;
 				result = "";
 			}
 			catch(System.Exception __localvar__ex) {
@@ -729,7 +728,7 @@ namespace Dbasic {
                 // passed on as an empty path.
                 int i0 = (int)(var__main_index == "" ? 0d : double.Parse(var__main_index, cul));
                 _f = ((string[])var__main_objfile)[i0];
-                __main_tblobj.LoadCSV(_f == null ? "" : _f, char.Parse((",").ToLower(cul)), bool.Parse(("true").ToLower(cul)), bool.Parse(("true").ToLower(cul)));
+                __main_tblobj.LoadCSV(_f == null ? "" : _f, char.Parse((",").ToLower(cul)), true, true);
 				// Reads the third column of whatever row the current cell is on after loading.
 				__main_labobj.Text = "> " + __main_tblobj.GetCell(__main_tblobj.TableStyles[0].GridColumnStyles[2].MappingName, (int)((double)__main_tblobj.CurrentCell.RowNumber), true);
 				__main_tblobj.TableStyles[0].GridColumnStyles[__main_tblobj.TableStyles[0].GridColumnStyles[0].MappingName].Width = -2;
@@ -752,9 +751,9 @@ namespace Dbasic {
 				__main_tblobj.CurrentCell = new DataGridCell(0, __main_tblobj.dataTable.Columns[__main_tblobj.TableStyles[0].GridColumnStyles[2].MappingName].Ordinal);
 				// The grid menu is first disabled and then re-enabled only when the index is
 				// exactly "5", so any other group leaves it off.
-				__main_mnubingrid.Enabled = bool.Parse(("false").ToLower(cul));
+				__main_mnubingrid.Enabled = false;
 				if(LCompareEqual(var__main_index, "5")) {
-					__main_mnubingrid.Enabled = bool.Parse(("true").ToLower(cul));
+					__main_mnubingrid.Enabled = true;
 				}
 				result = "";
 			}
