@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Timers;
 using System.Windows.Forms;
 using Dbasic.EnhancedControls;
 namespace Dbasic

@@ -2,7 +2,6 @@ namespace Dbasic
 {
 	using System;
 	using System.Windows.Forms;
-	using System.Xml.XPath;
 
 	public partial class b4p
 	{

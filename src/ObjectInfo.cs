@@ -1,9 +1,7 @@
 using System;
-using System.Xml.XPath;
 using System.Windows.Forms;
 using System.Drawing;
 using dzHW;
-using System.CodeDom.Compiler;
 
 namespace Dbasic {
     public partial class b4p {

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Resources;
 using System.IO;
 using System.Windows.Forms;
 using System.Globalization;

@@ -1,13 +1,8 @@
 using System;
-using System.IO.Ports;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using System.Drawing.Printing;
 using Dbasic;
 using Dbasic.EnhancedControls;
-
-using Permissions = System.Security.Permissions;
-using System.Security.Policy;
 
 namespace Dbasic {
     public partial class b4p {

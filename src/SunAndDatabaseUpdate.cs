@@ -1,6 +1,5 @@
 #pragma warning disable 108
 #pragma warning disable 114
-using windows = System.Windows;
 using System;
 using System.IO;
 using System.Windows.Forms;
