@@ -180,32 +180,32 @@ private string __main_riseset(string __main_rb, string __main_de, string __main_
 string __main_riseset;
 try
 {
-string __a = "";
-string __b = "";
-string __c = "";
-string __d = "";
-string __e = "";
-string __g = "";
-__g = (System.Math.Sin(__main_de == "" ? 0 : double.Parse(__main_de, cul)) / System.Math.Cos(var__main_gb == "" ? 0 : double.Parse(var__main_gb, cul))).ToString(cul);
-if (System.Math.Abs(__g == "" ? 0 : double.Parse(__g, cul)) > 0.99)
+string __altitude = "";
+string __lonHours = "";
+string __siderealTime = "";
+string __hourAngle = "";
+string __raHours = "";
+string __poleRatio = "";
+__poleRatio = (System.Math.Sin(__main_de == "" ? 0 : double.Parse(__main_de, cul)) / System.Math.Cos(var__main_gb == "" ? 0 : double.Parse(var__main_gb, cul))).ToString(cul);
+if (System.Math.Abs(__poleRatio == "" ? 0 : double.Parse(__poleRatio, cul)) > 0.99)
 {
 var__main_lrt = "0";
 var__main_lst = "0";
 __main_riseset = "";
 return __main_riseset;
-};__a = (((__main_rf == "" ? 0 : double.Parse(__main_rf, cul)) + 0.585556 + 0.03534 * System.Math.Sqrt(__main_al == "" ? 0 : double.Parse(__main_al, cul))) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul);
-__e = ((__main_rb == "" ? 0 : double.Parse(__main_rb, cul)) * (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul)) / 15).ToString(cul);
-__b = (0 - (var__main_gl == "" ? 0 : double.Parse(var__main_gl, cul)) * (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul)) / 15).ToString(cul);
-__d = (0 - System.Math.Tan(var__main_gb == "" ? 0 : double.Parse(var__main_gb, cul)) * System.Math.Tan(__main_de == "" ? 0 : double.Parse(__main_de, cul)) - System.Math.Sin(__a == "" ? 0 : double.Parse(__a, cul)) / System.Math.Cos(__main_de == "" ? 0 : double.Parse(__main_de, cul)) / System.Math.Cos(var__main_gb == "" ? 0 : double.Parse(var__main_gb, cul))).ToString(cul);
-__d = (System.Math.Acos(__d == "" ? 0 : double.Parse(__d, cul)) * (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul)) / 15).ToString(cul);
-__c = __main_hrs((6.697374558 + 2400.051336 * (var__main_t == "" ? 0 : double.Parse(var__main_t, cul)) + 0.000025862 * (var__main_t == "" ? 0 : double.Parse(var__main_t, cul)) * (var__main_t == "" ? 0 : double.Parse(var__main_t, cul))).ToString(cul));
-var__main_lrt = (24 + (__e == "" ? 0 : double.Parse(__e, cul)) - (__d == "" ? 0 : double.Parse(__d, cul))).ToString(cul);
-var__main_lrt = ((var__main_lrt == "" ? 0 : double.Parse(var__main_lrt, cul)) + (__b == "" ? 0 : double.Parse(__b, cul))).ToString(cul);
-var__main_lrt = (((var__main_lrt == "" ? 0 : double.Parse(var__main_lrt, cul)) - (__c == "" ? 0 : double.Parse(__c, cul))) * 0.9972695663).ToString(cul);
+};__altitude = (((__main_rf == "" ? 0 : double.Parse(__main_rf, cul)) + 0.585556 + 0.03534 * System.Math.Sqrt(__main_al == "" ? 0 : double.Parse(__main_al, cul))) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul);
+__raHours = ((__main_rb == "" ? 0 : double.Parse(__main_rb, cul)) * (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul)) / 15).ToString(cul);
+__lonHours = (0 - (var__main_gl == "" ? 0 : double.Parse(var__main_gl, cul)) * (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul)) / 15).ToString(cul);
+__hourAngle = (0 - System.Math.Tan(var__main_gb == "" ? 0 : double.Parse(var__main_gb, cul)) * System.Math.Tan(__main_de == "" ? 0 : double.Parse(__main_de, cul)) - System.Math.Sin(__altitude == "" ? 0 : double.Parse(__altitude, cul)) / System.Math.Cos(__main_de == "" ? 0 : double.Parse(__main_de, cul)) / System.Math.Cos(var__main_gb == "" ? 0 : double.Parse(var__main_gb, cul))).ToString(cul);
+__hourAngle = (System.Math.Acos(__hourAngle == "" ? 0 : double.Parse(__hourAngle, cul)) * (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul)) / 15).ToString(cul);
+__siderealTime = __main_hrs((6.697374558 + 2400.051336 * (var__main_t == "" ? 0 : double.Parse(var__main_t, cul)) + 0.000025862 * (var__main_t == "" ? 0 : double.Parse(var__main_t, cul)) * (var__main_t == "" ? 0 : double.Parse(var__main_t, cul))).ToString(cul));
+var__main_lrt = (24 + (__raHours == "" ? 0 : double.Parse(__raHours, cul)) - (__hourAngle == "" ? 0 : double.Parse(__hourAngle, cul))).ToString(cul);
+var__main_lrt = ((var__main_lrt == "" ? 0 : double.Parse(var__main_lrt, cul)) + (__lonHours == "" ? 0 : double.Parse(__lonHours, cul))).ToString(cul);
+var__main_lrt = (((var__main_lrt == "" ? 0 : double.Parse(var__main_lrt, cul)) - (__siderealTime == "" ? 0 : double.Parse(__siderealTime, cul))) * 0.9972695663).ToString(cul);
 var__main_lrt = __main_hrs(((var__main_lrt == "" ? 0 : double.Parse(var__main_lrt, cul)) + (var__main_zt == "" ? 0 : double.Parse(var__main_zt, cul)) + (var__main_sv == "" ? 0 : double.Parse(var__main_sv, cul))).ToString(cul));
-var__main_lst = ((__e == "" ? 0 : double.Parse(__e, cul)) + (__d == "" ? 0 : double.Parse(__d, cul))).ToString(cul);
-var__main_lst = ((var__main_lst == "" ? 0 : double.Parse(var__main_lst, cul)) + (__b == "" ? 0 : double.Parse(__b, cul))).ToString(cul);
-var__main_lst = (((var__main_lst == "" ? 0 : double.Parse(var__main_lst, cul)) - (__c == "" ? 0 : double.Parse(__c, cul))) * 0.9972695663).ToString(cul);
+var__main_lst = ((__raHours == "" ? 0 : double.Parse(__raHours, cul)) + (__hourAngle == "" ? 0 : double.Parse(__hourAngle, cul))).ToString(cul);
+var__main_lst = ((var__main_lst == "" ? 0 : double.Parse(var__main_lst, cul)) + (__lonHours == "" ? 0 : double.Parse(__lonHours, cul))).ToString(cul);
+var__main_lst = (((var__main_lst == "" ? 0 : double.Parse(var__main_lst, cul)) - (__siderealTime == "" ? 0 : double.Parse(__siderealTime, cul))) * 0.9972695663).ToString(cul);
 var__main_lst = __main_hrs(((var__main_lst == "" ? 0 : double.Parse(var__main_lst, cul)) + (var__main_zt == "" ? 0 : double.Parse(var__main_zt, cul)) + (var__main_sv == "" ? 0 : double.Parse(var__main_sv, cul))).ToString(cul));
 __main_riseset = "";
 }
