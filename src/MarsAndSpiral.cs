@@ -86,7 +86,7 @@ namespace Dbasic
         { 
             try
             {
-                ((System.Windows.Forms.Control)__main_laboptic).Left = (int)(double)__main_buttgmref.Left;
+                __main_laboptic.Left = __main_buttgmref.Left;
                 var__main_orient = "3";
                 __main_plotmoonorbits(var__main_x0, var__main_y0);
                 return "";
@@ -202,8 +202,8 @@ namespace Dbasic
                     if (!LCompareEqual(var__main_x, ""))
                     {
                         ((int)System.Windows.Forms.MessageBox.Show(var__main_pnpid, " GPS Scan Result", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
-                        ((System.Windows.Forms.Control)__main_frmlocation).Refresh();
-                        ((System.Windows.Forms.ListControl)__main_cmbgpsport).SelectedIndex = (int)((var__main_x == "" ? 0 : Double.Parse(var__main_x, cul)) - 1d);
+                        __main_frmlocation.Refresh();
+                        __main_cmbgpsport.SelectedIndex = (int)((var__main_x == "" ? 0 : Double.Parse(var__main_x, cul)) - 1d);
                     }
                     else
                     {
@@ -271,7 +271,7 @@ namespace Dbasic
                     var__main_c = var__main_c + 1;
                     var__main_i = var__main_c.ToString(cul);
                 }
-                ((System.Windows.Forms.ListControl)__main_cmbobjconst).SelectedIndex = 0;
+                __main_cmbobjconst.SelectedIndex = 0;
                 return "";
             }
             catch (Exception er)

@@ -84,7 +84,7 @@ namespace Dbasic
             try
             {
                 __main_al1.Clear();
-                ((Control)__main_lbcom).Height = 255;
+                __main_lbcom.Height = 255;
                 __main_frmscancomports.show();
                 __main_reg.RootKey(HKEY_LOCAL_MACHINE);
                 var__main_subkeys = __main_reg.GetSubKeyNames("Drivers\\Active");

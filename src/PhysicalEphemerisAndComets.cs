@@ -216,11 +216,11 @@ namespace Dbasic
 				l = (__main_locnumlatdeg.Value).ToString(cul) ;
 				e = (__main_locnumlatmin.Value).ToString(cul) ;
 				s = (__main_locnumlatsec.Value).ToString(cul) ;
-				sme = (((ListControl)__main_loccmbhemlat).SelectedIndex).ToString(cul) ;
+				sme = (__main_loccmbhemlat.SelectedIndex).ToString(cul) ;
 				d = (__main_locnumlondeg.Value).ToString(cul) ;
 				m = (__main_locnumlonmin.Value).ToString(cul) ;
 				mme = (__main_locnumlonsec.Value).ToString(cul) ;
-				h = (((ListControl)__main_loccmbhemlon).SelectedIndex).ToString(cul) ;
+				h = (__main_loccmbhemlon.SelectedIndex).ToString(cul) ;
 				var__main_lastcmd = "W";
 				__main_sendcommandp("87", l, e, s, sme, d, m, mme, h, "", "9", "1") ;
 				var__main_lastcmd = "H";
@@ -279,11 +279,11 @@ namespace Dbasic
 					return return__main_frmlocation_close;
 				}
 				var__main_gb = (((double)(double) __main_locnumlatdeg.Value + ((double)(double) __main_locnumlatmin.Value / 60) + ((double)(double) __main_locnumlatsec.Value / 3600)) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul) ;
-				if (((ListControl)__main_loccmbhemlat).SelectedIndex.ToString(cul) == "1") {
+				if (__main_loccmbhemlat.SelectedIndex.ToString(cul) == "1") {
 					var__main_gb = (0 - (var__main_gb == "" ? 0 : double.Parse(var__main_gb, cul))).ToString(cul) ;
 				}
 				var__main_gl = (((double)(double) __main_locnumlondeg.Value + ((double)(double) __main_locnumlonmin.Value / 60) + ((double)(double) __main_locnumlonsec.Value / 3600)) / (var__main_rad == "" ? 0 : double.Parse(var__main_rad, cul))).ToString(cul) ;
-				if (((ListControl)__main_loccmbhemlon).SelectedIndex.ToString(cul) == "1") {
+				if (__main_loccmbhemlon.SelectedIndex.ToString(cul) == "1") {
 					var__main_gl = (0 - (var__main_gl == "" ? 0 : double.Parse(var__main_gl, cul))).ToString(cul) ;
 				}
 				var__main_zt = ((double)(double) __main_locnumzt.Value + ((double)(double) __main_locnumztdec.Value / 100)).ToString(cul) ;
@@ -299,8 +299,8 @@ namespace Dbasic
 		{
 			string return__main_frmobjects_close = "";
 			try {
-				if (((Control)__main_txtobjinfo).Visible.ToString(cul).ToLower(cul) == "true") {
-					((Control)__main_txtobjinfo).Visible = "false".ToLower() == "true";
+				if (__main_txtobjinfo.Visible.ToString(cul).ToLower(cul) == "true") {
+					__main_txtobjinfo.Visible = false;
 					__main_mnumenu.Enabled = "true".ToLower() == "true";
 					__main_frmobjects.cancelClose = true;
 					return return__main_frmobjects_close;

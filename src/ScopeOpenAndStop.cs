@@ -35,7 +35,7 @@ return "";
 private string __main_buttgmnew_click()
 {
 try {
-__main_laboptic.Left = (int)(double)(__main_buttgmnew.Left);
+__main_laboptic.Left = __main_buttgmnew.Left;
 var__main_orient = "2";
 __main_plotmoonorbits(var__main_x0, var__main_y0);
 return "";
@@ -98,7 +98,7 @@ int step1 = 0;
 try {
  if (err__main_buttopenscope_click > 0 && err__main_buttopenscope_click == 1) {
 err__main_buttopenscope_click = 0;
-((System.Windows.Forms.Control)__main_frmnexstar).Enabled = true;
+__main_frmnexstar.Enabled = true;
 System.Windows.Forms.MessageBox.Show("Port is not available.", " Scope", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 return "";
  }
@@ -110,7 +110,7 @@ __main_displayhc("");
  }
  else {
 __main_displayhc("Initializing...");
-((System.Windows.Forms.Control)__main_frmnexstar).Enabled = false;
+__main_frmnexstar.Enabled = false;
 __main_sendcommand("m", "2");
 __main_delayevents("300");
 __main_sendcommand("V", "3");
@@ -126,7 +126,7 @@ __main_cmbtrackmode.SelectedIndex = (int)(var__main_trackmode == "" ? 0d : doubl
 __main_cmbtrackmode.SelectedIndex = (int)(1.0);
  }
 __main_sendcommand("K7", "2");
-((System.Windows.Forms.Control)__main_frmnexstar).Enabled = true;
+__main_frmnexstar.Enabled = true;
  }
 __main_cmbscopeport.Enabled = bool.Parse((!(__main_serial2.PortOpen.ToString(cul).ToLower(cul) == "true")).ToString(cul).ToLower(cul));
 return "";

@@ -27,7 +27,7 @@ namespace Dbasic {
 			try {
 				__main_sendcommandp("80", "2", "17", "37", "0", "0", "0", "0", "", "", "8", "0");
 				
-				__main_sendcommand("T" + ((char) double.Parse(__main_cmbtrackmode.SelectedIndex.ToString(cul), NumberStyles.Any, cul)).ToString(cul), "0");
+				__main_sendcommand("T" + ((char) __main_cmbtrackmode.SelectedIndex).ToString(cul), "0");
 				__main_getneweqtcoordinates();
 				
 				return "";

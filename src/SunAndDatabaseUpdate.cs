@@ -21,9 +21,9 @@ namespace Dbasic
 				String result = "";
 				double end0;
 				htStreams.Add("_main_c1", new CStreamWriter(Path.Combine(b4pdir , "pnsc.ini"), false, System.Text.Encoding.UTF8));
-				((StreamWriter)htStreams["_main_c1"]).WriteLine(((System.Windows.Forms.ComboBox)__main_cmbgpsport).SelectedIndex.ToString(cul));
-				((StreamWriter)htStreams["_main_c1"]).WriteLine(((System.Windows.Forms.ComboBox)__main_cmbgpsrate).SelectedIndex.ToString(cul));
-				((StreamWriter)htStreams["_main_c1"]).WriteLine(((System.Windows.Forms.ComboBox)__main_cmbscopeport).SelectedIndex.ToString(cul));
+				((StreamWriter)htStreams["_main_c1"]).WriteLine(__main_cmbgpsport.SelectedIndex.ToString(cul));
+				((StreamWriter)htStreams["_main_c1"]).WriteLine(__main_cmbgpsrate.SelectedIndex.ToString(cul));
+				((StreamWriter)htStreams["_main_c1"]).WriteLine(__main_cmbscopeport.SelectedIndex.ToString(cul));
 				((StreamWriter)htStreams["_main_c1"]).WriteLine(var__main_zt);
 				((StreamWriter)htStreams["_main_c1"]).WriteLine(var__main_sv);
 				((StreamWriter)htStreams["_main_c1"]).WriteLine(var__main_currow);

@@ -59,7 +59,7 @@ namespace Dbasic
                 ((string[,])var__main_flipstext)[3, 6] = "S";
                 ((string[,])var__main_flipstext)[3, 7] = "E";
                 ((string[,])var__main_flipstext)[3, 8] = "W";
-                ((Control)__main_imgpolchart).Left = -242;
+                __main_imgpolchart.Left = -242;
                 __main_imgpolchart.MyBitmap = this.Other.GetBitmapFromString("pol1.gif");
                 __main_buttpoleqt_click();
                 __main_frmpolar.show();

@@ -83,7 +83,7 @@ if (LCompareEqual(var__main_lastobject, "Jupiter")){
 }
 __main_labobj.Text  = "> " + var__main_lastobject;
 var__main_res = false;
-string __sel0 = ((System.Windows.Forms.ListControl)__main_cmbobjgroup).SelectedIndex.ToString(cul);
+string __sel0 = __main_cmbobjgroup.SelectedIndex.ToString(cul);
 while (true){
 	if (__sel0=="0"){
 		__main_juliandate();

@@ -58,7 +58,7 @@ namespace Dbasic
             string functionReturnValue = null;
             try
             {
-                __main_laboptic.Left = (int)(double)__main_buttgmbin.Left;
+                __main_laboptic.Left = __main_buttgmbin.Left;
                 var__main_orient = "1";
                 __main_plotmoonorbits(var__main_x0, var__main_y0);
                 functionReturnValue = "";
@@ -180,7 +180,7 @@ namespace Dbasic
             try
             {
                 __main_sendcommandp("80", "2", "16", "37", "0", "0", "0", "0", "", "", "8", "0");
-                __main_sendcommand("T" + ((char)(ushort)(double)__main_cmbtrackmode.SelectedIndex).ToString(cul), "0");
+                __main_sendcommand("T" + ((char)__main_cmbtrackmode.SelectedIndex).ToString(cul), "0");
                 __main_getneweqtcoordinates();
                 functionReturnValue = "";
             }

@@ -734,7 +734,7 @@ namespace Dbasic {
 				__main_tblobj.TableStyles[0].GridColumnStyles[__main_tblobj.TableStyles[0].GridColumnStyles[0].MappingName].Width = -2;
 				__main_tblobj.TableStyles[0].GridColumnStyles[__main_tblobj.TableStyles[0].GridColumnStyles[1].MappingName].Width = -2;
 				// The third column takes the table's width less 25 pixels.
-				__main_tblobj.TableStyles[0].GridColumnStyles[__main_tblobj.TableStyles[0].GridColumnStyles[2].MappingName].Width = (int)(((double)((System.Windows.Forms.Control)__main_tblobj).Width) - 25);
+				__main_tblobj.TableStyles[0].GridColumnStyles[__main_tblobj.TableStyles[0].GridColumnStyles[2].MappingName].Width = __main_tblobj.Width - 25;
 				// _column is the text form of the column counter, starting at "3". Both _c and
 				// _column step up together, and _column picks the column. With 6
 				// columns, _q is 5, so columns 3, 4 and 5 get width 0. With 3 or fewer columns the
