@@ -39,9 +39,9 @@ namespace Dbasic {
 		}
 		
 		private string __main_mnumoon_click() {
-			string S="";
-			string I="";
-			string B="";
+			string info="";
+			string imageIndex="";
+			string maxElevation="";
 			try {
 				Cursor.Current = Cursors.WaitCursor;
 				
@@ -55,8 +55,8 @@ namespace Dbasic {
 				if(!CEnhancedObject.htShemotAzamim.Contains(__main_bin))
 					CEnhancedObject.htShemotAzamim.Add(__main_bin, "__main_bin");
 				
-				I="0";
-				for( ; double.Parse(I, NumberStyles.Any, cul) <= Math.Floor((var__main_mage==""?0:double.Parse(var__main_mage, NumberStyles.Any, cul))) - 1; I = (double.Parse(I, NumberStyles.Any, cul) + 1).ToString(cul)){
+				imageIndex="0";
+				for( ; double.Parse(imageIndex, NumberStyles.Any, cul) <= Math.Floor((var__main_mage==""?0:double.Parse(var__main_mage, NumberStyles.Any, cul))) - 1; imageIndex = (double.Parse(imageIndex, NumberStyles.Any, cul) + 1).ToString(cul)){
 					__main_bin.RetrieveImage();
 				}
 				__main_imagelist1.Add(Other.GetBitmapFromString(__main_bin.RetrieveImage()));
@@ -71,30 +71,30 @@ namespace Dbasic {
 					System.GC.Collect();
 				}
 				
-				S="Age"+": "+(var__main_mage=="" ? 0 : double.Parse(var__main_mage, NumberStyles.Any, cul)).ToString(("N2").ToLower(cul), cul) + " days\r\n";
-				S=S + "Size"+": "+((var__main_sd=="" ? 0 : double.Parse(var__main_sd, NumberStyles.Any, cul)) / 60).ToString(("N2").ToLower(cul), cul) + "'\r\n";
-				S=S + "Mag"+": "+(var__main_mv=="" ? 0 : double.Parse(var__main_mv, NumberStyles.Any, cul)).ToString(("N2").ToLower(cul), cul) + " mv\r\n";
-				S=S + "Phase"+": "+((var__main_ph=="" ? 0 : double.Parse(var__main_ph, NumberStyles.Any, cul)) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, NumberStyles.Any, cul))).ToString(("N2").ToLower(cul), cul) + '°'.ToString(cul) + "\r\n";
+				info="Age"+": "+(var__main_mage=="" ? 0 : double.Parse(var__main_mage, NumberStyles.Any, cul)).ToString(("N2").ToLower(cul), cul) + " days\r\n";
+				info=info + "Size"+": "+((var__main_sd=="" ? 0 : double.Parse(var__main_sd, NumberStyles.Any, cul)) / 60).ToString(("N2").ToLower(cul), cul) + "'\r\n";
+				info=info + "Mag"+": "+(var__main_mv=="" ? 0 : double.Parse(var__main_mv, NumberStyles.Any, cul)).ToString(("N2").ToLower(cul), cul) + " mv\r\n";
+				info=info + "Phase"+": "+((var__main_ph=="" ? 0 : double.Parse(var__main_ph, NumberStyles.Any, cul)) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, NumberStyles.Any, cul))).ToString(("N2").ToLower(cul), cul) + '°'.ToString(cul) + "\r\n";
 				__main_azimuth(var__main_raz, var__main_dez);
 				__main_riseset(var__main_raz, var__main_dez, "0.83333", "50");
-				S=S + ("\r\n" + "Rise" + ": " + __main_hours2hhmm(var__main_lrt) + "\r\n");
-				S=S + ("Set" + ": " + __main_hours2hhmm(var__main_lst) + "\r\n");
-				S=S + "Azimuth"+": "+((var__main_az=="" ? 0 : double.Parse(var__main_az, NumberStyles.Any, cul)) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, NumberStyles.Any, cul))).ToString(("N1").ToLower(cul), cul) + '°'.ToString(cul) + "\r\n";
-				S=S + ("Altitude" + ": " + ((var__main_ho == "" ? 0 : double.Parse(var__main_ho, NumberStyles.Any, cul)) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, NumberStyles.Any, cul))).ToString(("N1").ToLower(cul), cul) + '°'.ToString(cul) + "\r\n");
-				S=S + ("Max elevation"+": ");
+				info=info + ("\r\n" + "Rise" + ": " + __main_hours2hhmm(var__main_lrt) + "\r\n");
+				info=info + ("Set" + ": " + __main_hours2hhmm(var__main_lst) + "\r\n");
+				info=info + "Azimuth"+": "+((var__main_az=="" ? 0 : double.Parse(var__main_az, NumberStyles.Any, cul)) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, NumberStyles.Any, cul))).ToString(("N1").ToLower(cul), cul) + '°'.ToString(cul) + "\r\n";
+				info=info + ("Altitude" + ": " + ((var__main_ho == "" ? 0 : double.Parse(var__main_ho, NumberStyles.Any, cul)) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, NumberStyles.Any, cul))).ToString(("N1").ToLower(cul), cul) + '°'.ToString(cul) + "\r\n");
+				info=info + ("Max elevation"+": ");
 				if ((var__main_gb=="" ? 0 : double.Parse(var__main_gb, NumberStyles.Any, cul)) > 0) {
-					B = (90 - (var__main_gb=="" ? 0 : double.Parse(var__main_gb, NumberStyles.Any, cul)) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, NumberStyles.Any, cul)) + (var__main_dez=="" ? 0 : double.Parse(var__main_dez, NumberStyles.Any, cul)) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, NumberStyles.Any, cul))).ToString(cul);
+					maxElevation = (90 - (var__main_gb=="" ? 0 : double.Parse(var__main_gb, NumberStyles.Any, cul)) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, NumberStyles.Any, cul)) + (var__main_dez=="" ? 0 : double.Parse(var__main_dez, NumberStyles.Any, cul)) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, NumberStyles.Any, cul))).ToString(cul);
 				}
 				else {
-					B = (90 + (var__main_gb=="" ? 0 : double.Parse(var__main_gb, NumberStyles.Any, cul)) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, NumberStyles.Any, cul)) - (var__main_dez=="" ? 0 : double.Parse(var__main_dez, NumberStyles.Any, cul)) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, NumberStyles.Any, cul))).ToString(cul);
+					maxElevation = (90 + (var__main_gb=="" ? 0 : double.Parse(var__main_gb, NumberStyles.Any, cul)) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, NumberStyles.Any, cul)) - (var__main_dez=="" ? 0 : double.Parse(var__main_dez, NumberStyles.Any, cul)) * (var__main_rad=="" ? 0 : double.Parse(var__main_rad, NumberStyles.Any, cul))).ToString(cul);
 				}
-				if (double.Parse(B, NumberStyles.Any, cul) > 90) {
-					B = (180 - double.Parse(B, NumberStyles.Any, cul)).ToString(cul);
+				if (double.Parse(maxElevation, NumberStyles.Any, cul) > 90) {
+					maxElevation = (180 - double.Parse(maxElevation, NumberStyles.Any, cul)).ToString(cul);
 				}
-				S=S + (
-					(Equals("N1".ToLower(cul)[0], 'd') ? ((int) double.Parse(B, NumberStyles.Any, cul)).ToString(("N1").ToLower(cul), cul) : (double.Parse(B, NumberStyles.Any, cul)).ToString(("N1").ToLower(cul), cul)) + '°'.ToString(cul) + "\r\n");
+				info=info + (
+					(Equals("N1".ToLower(cul)[0], 'd') ? ((int) double.Parse(maxElevation, NumberStyles.Any, cul)).ToString(("N1").ToLower(cul), cul) : (double.Parse(maxElevation, NumberStyles.Any, cul)).ToString(("N1").ToLower(cul), cul)) + '°'.ToString(cul) + "\r\n");
 				
-				__main_labmoon.Text =  S;
+				__main_labmoon.Text =  info;
 				
 				__main_frmmoon.show();
 				
